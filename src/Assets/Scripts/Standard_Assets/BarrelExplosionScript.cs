@@ -1,0 +1,29 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class BarrelExplosionScript : MonoBehaviour
+{
+    public ParticleEmitter Explosion;
+    public AudioSource ExplosionSoundAudioSource;
+    public Boolean BarrelIsDestroyed;
+    
+    public virtual   void OnCollisionEnter (  Collision other  )   {
+        
+        if ( ! BarrelIsDestroyed  &&  other . transform . tag  ==  "Player" )
+        {
+            Explosion . emit = true ;
+            if ( PlayerPrefs . GetInt ( "SFX" ,  1 )  !=  0 && ! ExplosionSoundAudioSource . isPlaying )  ExplosionSoundAudioSource . Play (  ) ;
+            transform . renderer . enabled = false ;
+            transform . collider . enabled = false ;
+            BarrelIsDestroyed = true ;
+        }
+        
+    }
+    
+    public virtual void Main (  )
+    {
+        
+    }
+}

@@ -1,0 +1,27 @@
+using UnityEngine;
+
+[System.Serializable]
+public class @StartLineScript : MonoBehaviour 
+{
+	public 
+	LapTimeManagerScript LapTimeManager;
+	
+	public virtual void Awake()
+	{
+		LapTimeManager = (LapTimeManagerScript)((GameObject)UnityEngine.GameObject.Find("LapTimeManager")).GetComponent(typeof(LapTimeManagerScript));
+	}
+	
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		if(LapTimeManagerScript.RaceStartedForPlayer == false)
+		{
+			LapTimeManagerScript.RaceStartedForPlayer = true;
+			LapTimeManager.StartTimeForTimer = Time.timeSinceLevelLoad;
+		}
+	}
+
+	public 
+	virtual void Main()
+	{
+	}
+}
