@@ -138,7 +138,7 @@ public class SelectLevelScript : MonoBehaviour {
   SkinRateWindow.label.padding.top = (int)(RateWindowRect.width * 0.030f);
   SkinRateWindow.label.padding.left = (int)(RateWindowRect.width * 0.1f);
   SkinRateWindow.label.padding.right = (int)(RateWindowRect.width * 0.12f);
-  SkinRateWindow.label.fontSize = (int)(MainScript.FontSizeBasePopUpWindow_DorroRo * ScreenRatio);       
+  SkinRateWindow.label.fontSize = (int)(MainScript.FontSizeBasePopUpWindow_MoldPapa * ScreenRatio);       
   
   string DorroRoString = "If you like the game, show us some support and rate it!";          
   GUI.Label(new Rect(0, RateWindowRect.height*0.08f, RateWindowRect.width, RateWindowRect.height), DorroRoString,  SkinRateWindow.label);  
