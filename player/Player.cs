@@ -138,6 +138,9 @@ public sealed class Player
             output.AppendLine($"  GUITexture {Path(hud.transform)} shows {hud.texture.name}");
         foreach (AudioSource sound in Host.Objects.Select(o => o.GetComponent<AudioSource>()).Where(s => s != null && s.isPlaying))
             output.AppendLine($"  playing {Path(sound.transform)} at volume {sound.volume:0.###}" + (AudioListener.pause ? " (listener paused)" : ""));
+        foreach (CarGhostScript ghost in Host.Objects.Select(o => o.GetComponent<CarGhostScript>()).Where(g => g != null))
+            output.AppendLine($"  ghost {ghost.name}: {(ghost.renderer.enabled ? "shown" : "hidden")}, {ghost.OldMarkEntries.Count} marks, at mark {ghost.Index}," +
+                $" position {ghost.transform.position}, alpha {ghost.renderer.material.color.a:0.##}");
         CarScript car = Car?.GetComponent<CarScript>();
         if (car == null) return;
         output.AppendLine($"  car {car.name}: speed {car.CurrentSpeed:0.0}, health {car.HealthCurrent}%, damage {car.DamageCurrent:0.##}" +

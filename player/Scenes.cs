@@ -215,11 +215,13 @@ static class Scenes
     static void Track()
     {
         LapTimeManagerScript manager = Script<LapTimeManagerScript>("LapTimeManager");
+        manager.AudiosSourceRaceBackgroundMusic = Add<AudioSource>(Make("RaceBackgroundMusic", manager.transform));
+        manager.AudiosSourceRaceBackgroundMusic.volume = 0; // faded in by the script
         manager.ArrayOfPlayerCarGameObjects = Enumerable.Range(0, 5).Select(RaceCar).ToArray();
         manager.ArrayOfCarGhostGameObjects = Enumerable.Range(0, 5).Select(i =>
         {
             GameObject ghost = Make("Ghost" + i, null, new Vector3(-1.2f, 1, 0));
-            Add<Renderer>(ghost);
+            Add<Renderer>(ghost).enabled = false; // shown when a ghost run starts
             Add<CarGhostScript>(ghost);
             return Inactive(ghost);
         }).ToArray();
@@ -263,7 +265,7 @@ static class Scenes
         Add<Renderer>(Add<CoinBoostScript>(Make("Coin", null, new Vector3(0, 1, 60))).gameObject);
         Script<RotatingScript>("Windmill").transform.position = new Vector3(8, 3, 300);
 
-        Transform waypoints = Make("Waypoints").transform;
+        Transform waypoints = Script<WaypointsScript>("Waypoints").transform;
         foreach (string number in new[] { "2", "0", "3", "1" }) Make(number, waypoints, new Vector3(0, 1, 150 * int.Parse(number)));
     }
 

@@ -16,6 +16,7 @@ public class @StartLineScript : MonoBehaviour
 		if(LapTimeManagerScript.RaceStartedForPlayer == false)
 		{
 			LapTimeManagerScript.RaceStartedForPlayer = true;
+			LapTimeManagerScript.PlayBackgroundMusic = true;
 			LapTimeManager.StartTimeForTimer = Time.timeSinceLevelLoad;
 		}
 	}
