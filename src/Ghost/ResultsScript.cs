@@ -298,6 +298,13 @@ public class ResultsScript : MonoBehaviour
             float myTimeDifference = LowestTimeAcceptedForLevelFloat - RaceTimeFloat; //time difference between lowest accepted time and actual time
             MoneyEarned = (int) (myMoneyForWinningLevelInt + (myTimeDifference/10)*myMoneyForWinningLevelInt);
          }
+
+         //career progress: the newest career level with its goal met opens the next one
+         int myCareerLevelIndex = PlayerPrefs.GetInt("CareerLevelIndex", 0);
+         bool myCareerGoalMet = (PlayerPrefs.GetInt("RaceMode", RaceModeType.Normal) == RaceModeType.TimeTrial) ? (LapTimeManagerScript.RaceTimeForCar <= PlayerPrefs.GetFloat("CareerGoalTime", 0)) : (1 <= PlayerPrefs.GetInt("CareerGoalPosition", 1)); //the player is the only car, so first
+         if (PlayerPrefs.GetString("RaceType", "SingleRace") == "Career" && !LapTimeManagerScript.CarDestroyed && PlayerPrefs.GetInt("ChosenCareerLevelIndex", 0) == myCareerLevelIndex && myCareerGoalMet && myCareerLevelIndex < PlayerPrefs.GetInt("CareerLevelIndexMax", 0))
+            PlayerPrefs.SetInt("CareerLevelIndex", myCareerLevelIndex + 1);
+         //end of career progress
       }
       // end of money count
 
