@@ -38,7 +38,7 @@ static class Scenes
 
     static void Placeholders(MonoBehaviour script)
     {
-        foreach (FieldInfo field in script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public).Where(f => !f.IsNotSerialized && f.GetValue(script) == null))
+        foreach (FieldInfo field in script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public).Where(f => !f.IsDefined(typeof(NonSerializedAttribute), false) && f.GetValue(script) == null))
         {
             Type type = field.FieldType;
             if (type == typeof(Texture) || type == typeof(Texture2D)) field.SetValue(script, Blank(field.Name));

@@ -99,7 +99,7 @@ namespace UnityEngine
         {
             foreach (FieldInfo field in script.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
             {
-                if (field.GetValue(script) != null || field.IsNotSerialized) continue;
+                if (field.GetValue(script) != null || field.IsDefined(typeof(NonSerializedAttribute), false)) continue;
                 Type type = field.FieldType;
                 if (type == typeof(string)) field.SetValue(script, "");
                 else if (type.IsArray) field.SetValue(script, Array.CreateInstance(type.GetElementType(), 0));
