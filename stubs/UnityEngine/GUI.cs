@@ -11,13 +11,11 @@ namespace UnityEngine
     public enum ScaleMode
     {
         StretchToFill = 0,
-        ScaleAndCrop = 1,
         ScaleToFit = 2,
     }
 
     public enum TextAnchor
     {
-        UpperLeft = 0,
         UpperCenter = 1,
         MiddleLeft = 3,
     }
@@ -133,8 +131,6 @@ namespace UnityEngine
         public string Name { get; internal set; }
         public Rect Rect { get; internal set; }
         public float Angle { get; internal set; }
-
-        public override string ToString() => $"{Kind} {Name} {Rect}" + (Angle != 0 ? $" turned {Angle:0.#}" : "");
     }
 
     public static class GUIUtility

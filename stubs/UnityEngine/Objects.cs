@@ -35,7 +35,6 @@ namespace UnityEngine
         public static bool operator !=(Object a, Object b) => !(a == b);
         public static implicit operator bool(Object o) => !IsNull(o);
 
-        public override string ToString() => name;
     }
 
     public sealed class GameObject : Object
