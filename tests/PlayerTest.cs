@@ -3,7 +3,7 @@ using UnityEngine;
 // A game started in the stand-in player, in a data folder of its own, driven by the player's commands.
 public abstract class PlayerTest
 {
-    protected readonly string DataPath = Directory.CreateTempSubdirectory().FullName;
+    protected readonly string DataPath = Path.Combine(Directory.CreateTempSubdirectory().FullName, "data"); // made by the player
     protected Player Player;
     protected string Printed = "";
 

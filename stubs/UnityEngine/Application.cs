@@ -26,9 +26,11 @@ namespace UnityEngine
 
         public static bool isLoadingLevel => Host.LevelRequested;
 
+        // The data folder is there from the start, as on a device.
         internal static void Reset(string dataPath)
         {
             persistentDataPath = dataPath;
+            Directory.CreateDirectory(dataPath);
             platform = RuntimePlatform.Android;
             targetFrameRate = -1;
         }
@@ -114,7 +116,6 @@ namespace UnityEngine
         static void Set(string key, object value)
         {
             values[key] = value;
-            Directory.CreateDirectory(Application.persistentDataPath);
             File.WriteAllLines(FilePath, values.Select(v => v.Value switch
             {
                 int i => $"int\t{v.Key}\t{i.ToString(CultureInfo.InvariantCulture)}",
