@@ -37,7 +37,7 @@ public sealed class Player
     public string Start(string scene)
     {
         Host.LoadFirstScene(scene);
-        return Settled();
+        return Settled(false);
     }
 
     // One command, as a user types it; returns what it printed.
@@ -46,15 +46,17 @@ public sealed class Player
         string[] words = command.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 0) return "";
         StringBuilder output = new StringBuilder();
+        bool clicked = false;
         try
         {
             Run(words, output);
+            clicked = words[0] == "click";
         }
         catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException)
         {
             output.AppendLine($"? {command}: {Usage}");
         }
-        return output + Settled();
+        return output + Settled(clicked);
     }
 
     const string Usage = "frames N | click X Y | touch X Y | release | axis NAME VALUE | platform android|pc | " +
@@ -153,12 +155,12 @@ public sealed class Player
 
     static string Path(Transform t) => t.parent == null ? t.name : Path(t.parent) + "/" + t.name;
 
-    // The log's lines, a line repeated over frames counted once; after a level load, one frame so the new
-    // scene has drawn its screen before the next command.
-    static string Settled()
+    // The log's lines, a line repeated over frames counted once; after a click or a level load, one frame so
+    // the screen shows its effect before the next command.
+    static string Settled(bool clicked)
     {
         List<string> lines = Host.TakeLog();
-        if (lines.Any(l => l.StartsWith("Loaded level")) && !Host.QuitRequested)
+        if ((clicked || lines.Any(l => l.StartsWith("Loaded level"))) && !Host.QuitRequested)
         {
             Host.Frame();
             lines.AddRange(Host.TakeLog());

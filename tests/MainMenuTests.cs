@@ -20,7 +20,6 @@ public class MainMenuTests : PlayerTest
         Click("StyleButtonCredits");
         Assert.Contains(Drawn("Window"), d => d.Name == "SkinCreditsWindow.window");
         Click("SkinCreditsWindow.button");
-        Do("frames 1");
         Assert.DoesNotContain(Drawn("Window"), d => d.Name == "SkinCreditsWindow.window");
 
         Assert.Contains("Quit", Click("StyleButtonQuit"));
@@ -56,7 +55,6 @@ public class MainMenuTests : PlayerTest
         Assert.Contains(Drawn("Window"), d => d.Name == "SkinCookieWindow.window");
         Assert.Contains("OpenURL http://www.google.com/intl/en/policies/privacy/partners/", Click("SkinCookieWindowDetailsButton.button"));
         Click("SkinCookieWindowOkButton.button");
-        Do("frames 1");
         Assert.Equal(1, PlayerPrefs.GetInt("CookiesAccepted"));
         Assert.DoesNotContain(Drawn("Window"), d => d.Name == "SkinCookieWindow.window");
     }

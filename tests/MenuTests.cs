@@ -132,7 +132,6 @@ public class MenuTests : PlayerTest
         Load("SelectLevel");
         Assert.True(RateWindow());
         Click("StyleButtonNotNowInPopUpMenu");
-        Do("frames 1");
         Assert.False(RateWindow());
         Assert.Equal("SelectLevel", Scene); // the click went to the window, not to a level under it
 

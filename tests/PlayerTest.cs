@@ -42,12 +42,8 @@ public abstract class PlayerTest
 
     protected static IEnumerable<GuiDraw> Drawn(string kind) => Host.LastPass.Where(d => d.Kind == kind);
 
-    // Whether the next frame draws the texture (a click's effect is drawn from the frame after it).
-    protected bool Shows(string texture)
-    {
-        Do("frames 1");
-        return Drawn("Texture").Any(d => d.Name == texture);
-    }
+    // Whether the screen shows the texture (the player runs a frame after a click, as after a level load).
+    protected bool Shows(string texture) => Drawn("Texture").Any(d => d.Name == texture);
 
     // Clicks the middle of the nth button drawn with the style, as a user clicks what the screen shows.
     protected string Click(string style, int nth = 0)
