@@ -112,6 +112,9 @@ public sealed class Player
     static void Contact(string[] words, StringBuilder output)
     {
         GameObject car = Car, other = GameObject.Find(words[1]);
+        Collider collider = other?.collider;
+        // As in Unity: a trigger contact needs an enabled trigger collider, a collision an enabled solid one.
+        if (collider == null || !collider.enabled || collider.isTrigger != (words[0] == "enter")) other = null;
         if (car == null || other == null)
         {
             output.AppendLine(car == null ? "no player's car here" : $"no {words[1]} here");

@@ -204,7 +204,7 @@ public class RaceTests : PlayerTest
         Assert.True(barrel.Explosion.emit && barrel.ExplosionSoundAudioSource.isPlaying);
         Assert.False(barrel.renderer.enabled || barrel.collider.enabled);
         barrel.ExplosionSoundAudioSource.Stop();
-        Do("hit Barrel 10");
+        Assert.Contains("no Barrel here", Do("hit Barrel 10")); // its collider is off: nothing left to hit
         Assert.False(barrel.ExplosionSoundAudioSource.isPlaying);
     }
 }
