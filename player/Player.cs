@@ -146,6 +146,13 @@ public sealed class Player
         foreach (CarGhostScript ghost in Host.Objects.Select(o => o.GetComponent<CarGhostScript>()).Where(g => g != null))
             output.AppendLine($"  ghost {ghost.name}: {(ghost.renderer.enabled ? "shown" : "hidden")}, {ghost.OldMarkEntries.Count} marks, at mark {ghost.Index}," +
                 $" position {ghost.transform.position}, alpha {ghost.renderer.material.color.a:0.##}");
+        Transform camera = Host.Objects.Select(o => o.GetComponent<CameraScript>()).FirstOrDefault(c => c != null)?.transform;
+        if (camera != null)
+        {
+            output.AppendLine($"  camera at {camera.position}, rotation {camera.eulerAngles}");
+            foreach (Renderer shown in Host.Objects.Select(o => o.renderer).Where(r => r != null && r.enabled && Root(r.transform).tag != "Player" && r.GetComponent<CarGhostScript>() == null))
+                output.AppendLine($"  shown {Path(shown.transform)} at {shown.transform.position}, rotation {shown.transform.eulerAngles}");
+        }
         CarScript car = Car?.GetComponent<CarScript>();
         if (car == null) return;
         output.AppendLine($"  car {car.name}: speed {car.CurrentSpeed:0.0}, health {car.HealthCurrent}%, damage {car.DamageCurrent:0.##}" +
@@ -157,6 +164,8 @@ public sealed class Player
     }
 
     static string Path(Transform t) => t.parent == null ? t.name : Path(t.parent) + "/" + t.name;
+
+    static Transform Root(Transform t) => t.parent == null ? t : Root(t.parent);
 
     // The log's lines, a line repeated over frames counted once; after a click or a level load, one frame so
     // the screen shows its effect before the next command.

@@ -260,10 +260,10 @@ static class Scenes
 
         NitroScript nitro = Add<NitroScript>(Make("Nitro", null, new Vector3(0, 1, 50), "Nitro"));
         Box(nitro.gameObject, new Vector3(1, 1, 1), true);
-        nitro.NitroHolder = Make("NitroHolder", nitro.transform).transform;
+        nitro.NitroHolder = Add<Renderer>(Make("NitroHolder", nitro.transform)).transform;
 
         Add<Renderer>(Add<CoinBoostScript>(Make("Coin", null, new Vector3(0, 1, 60))).gameObject);
-        Script<RotatingScript>("Windmill").transform.position = new Vector3(8, 3, 300);
+        Add<Renderer>(Script<RotatingScript>("Windmill").gameObject).transform.position = new Vector3(8, 3, 300);
 
         Transform waypoints = Script<WaypointsScript>("Waypoints").transform;
         foreach (string number in new[] { "2", "0", "3", "1" }) Make(number, waypoints, new Vector3(0, 1, 150 * int.Parse(number)));
