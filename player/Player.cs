@@ -150,7 +150,7 @@ public sealed class Player
         if (camera != null)
         {
             output.AppendLine($"  camera at {camera.position}, rotation {camera.eulerAngles}");
-            foreach (Renderer shown in Host.Objects.Select(o => o.renderer).Where(r => r != null && r.enabled && Root(r.transform).tag != "Player" && r.GetComponent<CarGhostScript>() == null))
+            foreach (Renderer shown in Host.Objects.Select(o => o.renderer).Where(r => r != null && r.enabled && r.transform.root.tag != "Player" && r.GetComponent<CarGhostScript>() == null))
                 output.AppendLine($"  shown {Path(shown.transform)} at {shown.transform.position}, rotation {shown.transform.eulerAngles}");
         }
         CarScript car = Car?.GetComponent<CarScript>();
@@ -164,8 +164,6 @@ public sealed class Player
     }
 
     static string Path(Transform t) => t.parent == null ? t.name : Path(t.parent) + "/" + t.name;
-
-    static Transform Root(Transform t) => t.parent == null ? t : Root(t.parent);
 
     // The log's lines, a line repeated over frames counted once; after a click or a level load, one frame so
     // the screen shows its effect before the next command.

@@ -181,7 +181,7 @@ namespace UnityEngine
             }
         }
 
-        internal Transform root => parentTransform is null ? this : parentTransform.root;
+        public Transform root => parentTransform is null ? this : parentTransform.root;
 
         public Vector3 position
         {
