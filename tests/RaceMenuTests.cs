@@ -68,6 +68,20 @@ public class RaceMenuTests : PlayerTest
         Assert.Equal("SingleRace", Scene);
     }
 
+    // SelectCar holds 5 cars and SelectLevel 14 tracks: one chosen there that a menu here lacks wraps to one it holds.
+    [Theory]
+    [InlineData("SingleRace", "ChosenCar", 4, "CarPrice0", 0)]
+    [InlineData("Career", "ChosenCar", 4, "CarPrice0", 0)]
+    [InlineData("Upgrades", "ChosenCar", 4, "HighSpeed0", 4)]
+    [InlineData("SelectTrack", "ChosenTrack", 13, "Track1", 1)]
+    public void AChoiceFromTheMainMenusWrapsToOneThatTheMenuHolds(string scene, string key, int chosen, string shown, int saved)
+    {
+        Start(scene, (key, chosen));
+        Assert.DoesNotContain("Exception", Printed);
+        Assert.True(Shows(shown));
+        Assert.Equal(saved, PlayerPrefs.GetInt(key)); // what a race from here will use
+    }
+
     [Fact]
     public void CareerCarsBuyingAndWaysOn()
     {

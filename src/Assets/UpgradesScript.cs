@@ -263,7 +263,7 @@ public class UpgradesScript : MonoBehaviour
 
 		sh = Screen.height;
 
-		ChosenCarIndex = PlayerPrefs.GetInt("ChosenCar", 0);
+		ChosenCarIndex = PlayerPrefs.GetInt("ChosenCar", 0) % ArrayOfCars.Length; // SelectCar holds one car more
 
 
 		ArrayOfCars[ChosenCarIndex].SetActive(true);

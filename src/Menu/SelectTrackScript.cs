@@ -87,7 +87,8 @@ public class SelectTrackScript : MonoBehaviour {
   sw = Screen.width;
   sh = Screen.height;
   RaceMode = PlayerPrefs.GetInt("RaceMode", RaceModeType.Normal);//choose in awake
-  ChosenTrackIndex = PlayerPrefs.GetInt("ChosenTrack", 0);
+  ChosenTrackIndex = PlayerPrefs.GetInt("ChosenTrack", 0) % ListOfTrackTextures.Count;//SelectLevel holds more tracks
+  PlayerPrefs.SetInt("ChosenTrack", ChosenTrackIndex);
   PlayerPrefs.SetInt("Track0Locked", 0);
   PlayerPrefs.SetInt("Track1Locked", 0);
   

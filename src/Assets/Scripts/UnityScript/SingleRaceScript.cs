@@ -328,7 +328,8 @@ public class @SingleRaceScript : MonoBehaviour
 		ArrayOfCarPrices[2] = 10300;
 		ArrayOfCarPrices[3] = 11700;
 		
-		ChosenCarIndex = PlayerPrefs.GetInt("ChosenCar", 0);
+		ChosenCarIndex = PlayerPrefs.GetInt("ChosenCar", 0) % ArrayOfCars.Length; //SelectCar holds one car more
+		PlayerPrefs.SetInt("ChosenCar", ChosenCarIndex);
 		ArrayOfCars[ChosenCarIndex].SetActive(true);
 		PlayerPrefs.SetInt("Car0Locked", 0);
 		

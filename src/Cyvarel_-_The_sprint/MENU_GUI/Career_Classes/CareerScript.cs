@@ -266,7 +266,8 @@ public class CareerScript : MonoBehaviour{
 		ArrayOfCarPrices[3] = 11700;
 
 		// Chosen car
-		ChosenCarIndex = PlayerPrefs.GetInt("ChosenCar",0);
+		ChosenCarIndex = PlayerPrefs.GetInt("ChosenCar",0) % ArrayOfCars.Length; // SelectCar holds one car more
+		PlayerPrefs.SetInt("ChosenCar",ChosenCarIndex);
 		ArrayOfCars[ChosenCarIndex].SetActive(true);
 
 		// Set the First car unlocked from the start
