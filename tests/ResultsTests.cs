@@ -98,6 +98,6 @@ public class ResultsTests : PlayerTest
         if (money >= 0) Assert.Equal(money, PlayerPrefs.GetInt("Money"));
         Assert.Equal(stars > 0 ? 0 : -1, PlayerPrefs.GetInt("HighestLevelPassed", -1));
         Assert.Equal(destroyed ? -1 : raceTime, PlayerPrefs.GetFloat("FastestTime00", -1));
-        Assert.True(File.Exists(GhostFile)); // a first run's marks are saved, destroyed or not
+        Assert.Equal(!destroyed, File.Exists(GhostFile)); // a first run's marks are saved as the ghost, unless the car was destroyed
     }
 }

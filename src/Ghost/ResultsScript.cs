@@ -188,8 +188,10 @@ public class ResultsScript : MonoBehaviour
          {
             if (LapTimeManagerScript.CarDestroyed) {}
             else if (!LapTimeManagerScript.CarDestroyed)
+            {
                PlayerPrefs.SetFloat("FastestTime" + LapTimeManagerScript.ChosenTrackNumber + LapTimeManagerScript.ChosenCarNumber, LapTimeManagerScript.RaceTimeForCar);
-            SaveMarkEntries();
+               SaveMarkEntries();
+            }
          } 
          else if (LapTimeManagerScript.RaceTimeForCar < myFastestTimeForCarFloat) 
          {
