@@ -154,12 +154,13 @@ public class RaceMenuTests : PlayerTest
         Click("StyleButtonBack");
         Assert.Equal("Career", Scene);
 
-        Start("Upgrades", ("Money", 99999), ("Car0AccelerationUpgrade", 4), ("RaceType", "SingleRace"));
+        Start("Upgrades", ("Money", 99999), ("Car0AccelerationUpgrade", 4), ("RaceType", "SingleRace"), ("SFX", 0));
         Click("StyleButtonBuy", 1);
         Assert.True(Shows("Info1")); // at most 4
         Assert.Equal((4, 99999), (PlayerPrefs.GetInt("Car0AccelerationUpgrade"), PlayerPrefs.GetInt("Money")));
         Click("StyleButtonBuy", 2); // handling: 1200
         Assert.Equal(98799, PlayerPrefs.GetInt("Money"));
+        Assert.False(Script<UpgradesScript>("Upgrades").BuySoundAudioSource.isPlaying); // sound is off
         Click("StyleButtonBack");
         Assert.Equal("SingleRace", Scene);
     }

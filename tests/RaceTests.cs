@@ -148,6 +148,15 @@ public class RaceTests : PlayerTest
     }
 
     [Fact]
+    public void WithSoundOffTheCarBoostsAndBlowsUpSilently()
+    {
+        Start("0", ("SFX", 0));
+        Do("enter Nitro", "frames 2", "hit Lava", "frames 1");
+        Assert.True(Car.Nitro && LapTimeManagerScript.CarDestroyed);
+        Assert.False(Car.AudioSourceThrust.isPlaying || Car.AudioSourceExplosion.isPlaying || Car.AudioSourceEngine.isPlaying);
+    }
+
+    [Fact]
     public void DustBySpeedAndTyreDamage()
     {
         Start("0");

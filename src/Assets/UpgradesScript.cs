@@ -109,7 +109,7 @@ public class UpgradesScript : MonoBehaviour
 		{
 			if (Money >= HighSpeedUpgradeCurrentPrice && HighSpeedCurrentUpgradeInt < 4)
 			{
-				if (!BuySoundAudioSource.isPlaying) BuySoundAudioSource.Play();
+				if (PlayerPrefs.GetInt("SFX", 1) != 0 && !BuySoundAudioSource.isPlaying) BuySoundAudioSource.Play();
 				
 				PlayerPrefs.SetInt("Car" + ChosenCarIndex.ToString() + "HighSpeedUpgrade", HighSpeedCurrentUpgradeInt + 1);
 				
@@ -141,7 +141,7 @@ public class UpgradesScript : MonoBehaviour
 		{
 			if (Money >= AccelerationUpgradeCurrentPrice && AccelerationCurrentUpgradeInt < 4)
 			{
-				if (!BuySoundAudioSource.isPlaying) BuySoundAudioSource.Play();
+				if (PlayerPrefs.GetInt("SFX", 1) != 0 && !BuySoundAudioSource.isPlaying) BuySoundAudioSource.Play();
 				
 				PlayerPrefs.SetInt("Car" + ChosenCarIndex.ToString() + "AccelerationUpgrade", AccelerationCurrentUpgradeInt + 1);
 				
@@ -173,7 +173,7 @@ public class UpgradesScript : MonoBehaviour
 		{
 			if (Money >= HandlingUpgradeCurrentPrice && HandlingCurrentUpgradeInt < 4)
 			{
-				if (!BuySoundAudioSource.isPlaying) BuySoundAudioSource.Play();
+				if (PlayerPrefs.GetInt("SFX", 1) != 0 && !BuySoundAudioSource.isPlaying) BuySoundAudioSource.Play();
 				
 				PlayerPrefs.SetInt("Car" + ChosenCarIndex.ToString() + "HandlingUpgrade", HandlingCurrentUpgradeInt + 1);
 				
@@ -205,7 +205,7 @@ public class UpgradesScript : MonoBehaviour
 		{
 			if (Money >= BoostDurationUpgradeCurrentPrice && BoostDurationCurrentUpgradeInt < 4)
 			{
-				if (!BuySoundAudioSource.isPlaying) BuySoundAudioSource.Play();
+				if (PlayerPrefs.GetInt("SFX", 1) != 0 && !BuySoundAudioSource.isPlaying) BuySoundAudioSource.Play();
 				
 				PlayerPrefs.SetInt("Car" + ChosenCarIndex.ToString() + "BoostDurationUpgrade", BoostDurationCurrentUpgradeInt + 1);
 				

@@ -462,7 +462,7 @@ public class CarScript : MonoBehaviour
 		if(Nitro == true && NitroCurrentDurationTime <= NitroMaxDurationTime)
 		{
 			transform.rigidbody.AddForce(transform.forward * 15, ForceMode.Impulse);
-			if(AudioSourceThrust.isPlaying == false)
+			if(SFXOn == 1 && AudioSourceThrust.isPlaying == false)
 				AudioSourceThrust.Play();
 		}
 		
@@ -856,7 +856,7 @@ public class CarScript : MonoBehaviour
 		transform.rigidbody.AddTorque(RandomSign() * transform.right * Random.Range(5, 10) * 100, ForceMode.Impulse);
 		transform.rigidbody.AddTorque(RandomSign() * transform.forward * Random.Range(5, 10) * 100, ForceMode.Impulse);
 		
-		if(AudioSourceExplosion.isPlaying == false)
+		if(SFXOn == 1 && AudioSourceExplosion.isPlaying == false)
 		AudioSourceExplosion.Play();
 		
 		if(AudioSourceEngine.isPlaying == true)
