@@ -45,6 +45,7 @@ public class RaceMenuTests : PlayerTest
     {
         Start("SingleRace", ("SingleRaceMenuShownCounter", visitsBefore));
         Assert.Equal(shown, Drawn("Window").Any(d => d.Name == "SkinRateWindow.window"));
+        if (shown) Assert.Contains("OpenURL " + MainScript.RateAddress, Click("StyleButtonRateInPopUpMenu")); // this game's page
     }
 
     [Fact]

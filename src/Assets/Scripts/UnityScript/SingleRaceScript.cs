@@ -292,7 +292,7 @@ public class @SingleRaceScript : MonoBehaviour
 			if(PlayerPrefs.GetInt("SFX", 1) != 0 && ClickSoundAudioSource.isPlaying == false)
 				ClickSoundAudioSource.Play();
 			PlayerPrefs.SetInt("RateButtonIsPressed", 1);
-			Application.OpenURL("market://details?id=com.telnevo.racingrc");
+			Application.OpenURL(MainScript.RateAddress);
 		}
 		if(UnityEngine.GUI.Button(new Rect(RateWindowRect.width * 0.5f + RateWindowRect.width * 0.01f, RateWindowRect.height * 0.65f, RateWindowRect.width * 0.35f, RateWindowRect.height * 0.25f), "", StyleButtonNotNowInPopUpMenu))
 		{
