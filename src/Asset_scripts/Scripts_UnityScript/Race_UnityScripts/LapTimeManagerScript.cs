@@ -334,7 +334,7 @@ public class LapTimeManagerScript : MonoBehaviour
 		int iterate = arr.Length - 1;
 		while (iterate > (int) 0)
 		{
-			int index = UnityEngine.Random.Range(0, iterate);
+			int index = UnityEngine.Random.Range(0, iterate + 1);
 			int index2 = arr[iterate];
 			arr[iterate] = arr[index];
 			arr[index] = index2;
@@ -347,7 +347,7 @@ public class LapTimeManagerScript : MonoBehaviour
 		int iterate = arr.Length - 1;
 		while (iterate > (int) 0)
 		{
-			int index = UnityEngine.Random.Range(0, iterate);
+			int index = UnityEngine.Random.Range(0, iterate + 1);
 			float index2 = arr[iterate];
 			arr[iterate] = arr[index];
 			arr[index] = index2;
