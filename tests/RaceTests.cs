@@ -22,6 +22,9 @@ public class RaceTests : PlayerTest
         Do("hit Barrel 30", "frames 2");
         Assert.False(Active("GUITextures/HealthDigits/Hundreds"));
         Assert.True(Active("GUITextures/HealthDigits/Tens/9") && Active("GUITextures/HealthDigits/Ones/9"));
+        Script<LapTimeManagerScript>("LapTimeManager").StartTimeForTimer -= 660; // eleven minutes on: the one minute digit shows 1
+        Assert.DoesNotContain("Exception", Do("frames 1"));
+        Assert.True(Active("GUITextures/RaceTimeDigits/Minutes/1"));
 
         Do("enter FinishLine", "frames 30");
         Assert.True(LapTimeManagerScript.RaceFinishedForPlayer);

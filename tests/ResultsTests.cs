@@ -87,6 +87,7 @@ public class ResultsTests : PlayerTest
     [InlineData(31.0f, false, 3, 675)]
     [InlineData(36.0f, false, 0, 150)]
     [InlineData(31.0f, true, 0, 0)]
+    [InlineData(665.0f, false, 0, 150)] // 11 minutes: one minute digit
     public void StarsResultAndMoneyByTheTimeAgainstTheTarget(float raceTime, bool destroyed, int stars, int money)
     {
         Boot();
@@ -95,6 +96,7 @@ public class ResultsTests : PlayerTest
         LapTimeManagerScript.CarDestroyed = destroyed;
         Player.Start("Results");
         Assert.True(Shows($"Stars{stars}") && Shows($"Result{(stars > 0 ? 1 : 0)}"));
+        Assert.Contains(Drawn("Button"), d => d.Name == "StyleButtonAgain");
         if (money >= 0) Assert.Equal(money, PlayerPrefs.GetInt("Money"));
         Assert.Equal(stars > 0 ? 0 : -1, PlayerPrefs.GetInt("HighestLevelPassed", -1));
         Assert.Equal(destroyed ? -1 : raceTime, PlayerPrefs.GetFloat("FastestTime00", -1));

@@ -93,7 +93,7 @@ public class ResultsScript : MonoBehaviour
       GUI.DrawTexture(new Rect(sw*0.645f,sh*myTargetTimeYOffset,sw*myNumberWidth,sh*myNumberHeight), ListOfNumberTextures[OneTenthOfSeconds2]);
 
       GUI.DrawTexture(new Rect(sw*myXOffset,sh*myTimeTextYOffset,sw*myTextureWidth,sh*myTextureHeight), TextureRaceTime); //DrawTexture needs texture to show
-      GUI.DrawTexture(new Rect(sw*0.55f,sh*myTimeYOffset,sw*myNumberWidth,sh*myNumberHeight), ListOfNumberTextures[Minutes]);
+      GUI.DrawTexture(new Rect(sw*0.55f,sh*myTimeYOffset,sw*myNumberWidth,sh*myNumberHeight), ListOfNumberTextures[Minutes % 10]); //one minute digit
       GUI.DrawTexture(new Rect(sw*0.569f,sh*myTimeYOffset,sw*myNumberWidth,sh*myNumberHeight), ListOfNumberTextures[10]);
       GUI.DrawTexture(new Rect(sw*0.588f,sh*myTimeYOffset,sw*myNumberWidth,sh*myNumberHeight), ListOfNumberTextures[TensOfSeconds]);
       GUI.DrawTexture(new Rect(sw*0.607f,sh*myTimeYOffset,sw*myNumberWidth,sh*myNumberHeight), ListOfNumberTextures[OnesOfSeconds]);

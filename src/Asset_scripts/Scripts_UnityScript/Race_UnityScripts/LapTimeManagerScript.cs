@@ -267,7 +267,7 @@ public class LapTimeManagerScript : MonoBehaviour
 	public virtual void UpdateRaceTimeDigits()
 	{
 		RaceTimeForCar = Time.timeSinceLevelLoad - StartTimeForTimer;
-		RMinutes = (int) (RaceTimeForCar / 60);
+		RMinutes = (int) (RaceTimeForCar / 60) % 10; // the HUD has one minute digit
 		RSeconds = (int) (RaceTimeForCar % 60);
 		RTensOfSeconds = RSeconds / 10;
 		ROnesOfSeconds = RSeconds % 10;
