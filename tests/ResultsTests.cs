@@ -29,6 +29,11 @@ public class ResultsTests : PlayerTest
         Assert.True(ghost.renderer.enabled);
         Assert.True(ghost.transform.position.z > 10 && ghost.transform.position.x == -1.2f);
         Assert.True(ghost.renderer.material.color.a > 1); // far ahead of the standing car
+        Click("StyleButtonPause");
+        (int index, int marks) = (ghost.Index, CarScript.MarkEntries.Count);
+        Do("frames 36");
+        Assert.Equal((index, marks), (ghost.Index, CarScript.MarkEntries.Count)); // paused: no replay, no recording
+        Click("StyleButtonPause");
         Do("frames 1100");
         Assert.False(ghost.renderer.enabled); // its marks are spent
     }

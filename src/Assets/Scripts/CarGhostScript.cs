@@ -40,7 +40,7 @@ public class CarGhostScript : MonoBehaviour
         
         Boolean dynamicTrue = true ;
         
-        if ( FileExists  &&  LapTimeManagerScript . RaceStartedForPlayer  ==  dynamicTrue )
+        if ( FileExists  &&  LapTimeManagerScript . RaceStartedForPlayer  ==  dynamicTrue  &&  Time . timeScale  !=  0 ) // still while paused
         {
             if ( GhostUnVisibleAtStart )
             {

@@ -447,7 +447,7 @@ public class CarScript : MonoBehaviour
 	
 	public virtual void Update()
 	{	
-		if(LapTimeManagerScript.RaceStartedForPlayer == true && LapTimeManagerScript.RaceFinishedForPlayer == false)
+		if(LapTimeManagerScript.RaceStartedForPlayer == true && LapTimeManagerScript.RaceFinishedForPlayer == false && Time.timeScale != 0) // no marks while paused
 		{
 			Mark();
 		}
