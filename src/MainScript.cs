@@ -29,7 +29,7 @@ public class MainScript : MonoBehaviour
 	public GUISkin SkinCreditsWindow;
 	
 	[NonSerialized]
-	public static float FontSizeBasePopUpWindow_MoldPapa = 20;
+	public static float FontSizeBasePopUpWindow = 20;
 	
 	public JukeboxScript Jukebox;
 	
@@ -275,15 +275,15 @@ public class MainScript : MonoBehaviour
 				Application.OpenURL(ListOfMyAd1GameAddresses[MyAd1Index]);
 			
 			// jiggle header by me button
-			Vector2 RotationPivoit1 = new Vector2(adByMeButtonPositionXFactioned+sw*0.12f/2,adByMeButtonPositionYFactioned+sh*0.21f/2);
+			Vector2 RotationPivot1 = new Vector2(adByMeButtonPositionXFactioned+sw*0.12f/2,adByMeButtonPositionYFactioned+sh*0.21f/2);
 			
 			if(!CalledJiggleMyAd1) StartCoroutine(JiggleMyAd1());
 			
-			GUIUtility.RotateAroundPivot (RotationAngle1, RotationPivoit1);
+			GUIUtility.RotateAroundPivot (RotationAngle1, RotationPivot1);
 			
 			GUI.DrawTexture(new Rect(adByMeButtonPositionXFactioned, adByMeButtonPositionYFactioned, adByMeButtonWidth, adByMeButtonHeight), ListOfMyAd1Images[MyAd1Index],ScaleMode.ScaleToFit,true,0f);
 
-			GUIUtility.RotateAroundPivot (-RotationAngle1, RotationPivoit1);
+			GUIUtility.RotateAroundPivot (-RotationAngle1, RotationPivot1);
 		
 		}
 		
@@ -319,15 +319,15 @@ public class MainScript : MonoBehaviour
 				Application.OpenURL(ListOfMyAd2GameAddresses[MyAd2Index]);
 			
 			// jiggle header by me button
-			Vector2 RotationPivoit2 = new Vector2(adByMeButtonPositionXFactioned+sw*0.12f/2,adByMeButtonPositionYFactioned+sh*0.21f/2);
+			Vector2 RotationPivot2 = new Vector2(adByMeButtonPositionXFactioned+sw*0.12f/2,adByMeButtonPositionYFactioned+sh*0.21f/2);
 			
 			if(!CalledJiggleMyAd2) StartCoroutine(JiggleMyAd2());
 			
-			GUIUtility.RotateAroundPivot (RotationAngle2, RotationPivoit2);
+			GUIUtility.RotateAroundPivot (RotationAngle2, RotationPivot2);
 			
 			GUI.DrawTexture(new Rect(adByMeButtonPositionXFactioned, adByMeButtonPositionYFactioned, adByMeButtonWidth, adByMeButtonHeight), ListOfMyAd2Images[MyAd2Index],ScaleMode.ScaleToFit,true,0f);
 
-			GUIUtility.RotateAroundPivot (-RotationAngle2, RotationPivoit2);
+			GUIUtility.RotateAroundPivot (-RotationAngle2, RotationPivot2);
 		
 		}
 		
@@ -466,10 +466,10 @@ public class MainScript : MonoBehaviour
 		float guiPrcWidth = UnityEngine.Screen.width / guiWidth;
 		
 		SkinCreditsWindow.label.alignment = TextAnchor.UpperCenter;
-		SkinCreditsWindow.label.padding.top = (int)((CreditsWindowRect.width*0.03f));
+		SkinCreditsWindow.label.padding.top = (int)(CreditsWindowRect.width*0.03f);
 		SkinCreditsWindow.label.padding.left = (int)(CreditsWindowRect.width*0.1f);
 		SkinCreditsWindow.label.padding.right = (int)(CreditsWindowRect.width*0.12f);
-		SkinCreditsWindow.label.fontSize = (int)(FontSizeBasePopUpWindow_MoldPapa * guiPrcWidth);
+		SkinCreditsWindow.label.fontSize = (int)(FontSizeBasePopUpWindow * guiPrcWidth);
 		
 		var tekst = "Programming and design:\nTelnevo";
 		
@@ -493,7 +493,7 @@ public class MainScript : MonoBehaviour
 		float guiPrcWidth = UnityEngine.Screen.width / guiWidth;
 		
 		SkinCookieWindow.label.alignment = TextAnchor.MiddleLeft;
-		SkinCookieWindow.label.padding.top = (int)((CookieWindowRect.width*0));
+		SkinCookieWindow.label.padding.top = (int)(CookieWindowRect.width*0);
 		SkinCookieWindow.label.padding.left = (int)(CookieWindowRect.width*0.01f);
 		SkinCookieWindow.label.padding.right = (int)(CookieWindowRect.width*0.25f);
 		SkinCookieWindow.label.fontSize = (int)(20 * guiPrcWidth * 0.9f);
@@ -523,7 +523,6 @@ public class MainScript : MonoBehaviour
 	public bool showCookieDialog()
 	{
 		
-		bool showCookieDialog;
 		bool opt_out = false;
 		
 		int _cookiesAccepted = PlayerPrefs.GetInt("CookiesAccepted", 0);
@@ -629,10 +628,7 @@ public class MainScript : MonoBehaviour
 		if(displayName.Contains("europe")) return true; } }
 		catch(System.Exception e) { opt_out= true; }
 		
-		if( opt_out ){	showCookieDialog = true; }
-		else { showCookieDialog = false; }
-
-		return showCookieDialog;
+		return opt_out;
 		
 	} // END showCookieDialog
 	
@@ -687,8 +683,4 @@ public class MainScript : MonoBehaviour
 		
 	} // END Awake
 	
-	public void Main()
-	{
-	}
-
 } // END my class

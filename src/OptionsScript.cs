@@ -159,8 +159,4 @@ public class OptionsScript : MonoBehaviour
 		
 	}
 	
-	public void Main()
-	{
-	}
-	
 } // END my class

@@ -136,14 +136,13 @@ public class PreSelectLevelScript : MonoBehaviour {
 
    void Awake()  
    {
-      bool BoolTrue = true;
       ListOfMyGameAddresses.Add("market://details?id=com.telnevo.motorcyclechallenge");
       ListOfMyGameAddresses.Add("market://details?id=com.telnevo.rallycross");
       ListOfMyGameAddresses.Add("market://details?id=com.telnevo.racingrc");
 
       if (PlayerPrefs.GetInt("MusicOn",1) != 0 && JukeboxScript.instance != null)
       {
-         if (JukeboxScript.instance.AudioSourceMenuBackgroundMusic.isPlaying == BoolTrue) 
+         if (JukeboxScript.instance.AudioSourceMenuBackgroundMusic.isPlaying) 
          {
             float myMaxBackgroundMusicVolume = JukeboxScript.instance.MaxBackgroundMusicVolume;
             if (JukeboxScript.instance.AudioSourceMenuBackgroundMusic.volume < myMaxBackgroundMusicVolume)

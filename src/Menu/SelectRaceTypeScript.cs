@@ -70,8 +70,6 @@ public class SelectRaceTypeScript : MonoBehaviour {
  }
  
  void Awake() {
-  bool BackgroundMusicIsOn = true;
-  
   if(!MainScript.InterstitialShownInSelectRaceType){
    MainScript.InterstitialShownInSelectRaceType = true;
    
@@ -81,7 +79,7 @@ public class SelectRaceTypeScript : MonoBehaviour {
   
   if(PlayerPrefs.GetInt("MusicOn", 1) != 0){
    if (JukeboxScript.instance != null){
-    if (JukeboxScript.instance.AudioSourceMenuBackgroundMusic.isPlaying == BackgroundMusicIsOn) {  
+    if (JukeboxScript.instance.AudioSourceMenuBackgroundMusic.isPlaying) {  
      float MaxVolume = JukeboxScript.instance.MaxBackgroundMusicVolume;               
      if(JukeboxScript.instance.AudioSourceMenuBackgroundMusic.volume < MaxVolume)  StartCoroutine(JukeboxScript.instance.FadeMenuBackgroundMusicIn());                        
         

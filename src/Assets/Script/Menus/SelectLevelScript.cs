@@ -138,10 +138,10 @@ public class SelectLevelScript : MonoBehaviour {
   SkinRateWindow.label.padding.top = (int)(RateWindowRect.width * 0.030f);
   SkinRateWindow.label.padding.left = (int)(RateWindowRect.width * 0.1f);
   SkinRateWindow.label.padding.right = (int)(RateWindowRect.width * 0.12f);
-  SkinRateWindow.label.fontSize = (int)(MainScript.FontSizeBasePopUpWindow_MoldPapa * ScreenRatio);       
+  SkinRateWindow.label.fontSize = (int)(MainScript.FontSizeBasePopUpWindow * ScreenRatio);       
   
-  string DorroRoString = "If you like the game, show us some support and rate it!";          
-  GUI.Label(new Rect(0, RateWindowRect.height*0.08f, RateWindowRect.width, RateWindowRect.height), DorroRoString,  SkinRateWindow.label);  
+  string RateText = "If you like the game, show us some support and rate it!";          
+  GUI.Label(new Rect(0, RateWindowRect.height*0.08f, RateWindowRect.width, RateWindowRect.height), RateText,  SkinRateWindow.label);  
   
   float RateButtonWidth = 0.35f, RateButtonHeight = 0.22f;
   if(GUI.Button(new Rect(RateWindowRect.width*0.5f - RateWindowRect.width*RateButtonWidth - RateWindowRect.width*0.01f, RateWindowRect.height*0.65f, RateWindowRect.width*RateButtonWidth, RateWindowRect.height*RateButtonHeight), "", StyleButtonRateInPopUpMenu)) {
@@ -170,9 +170,9 @@ public class SelectLevelScript : MonoBehaviour {
   AmountOfLevels = 14;
   int ModuloOfLevels = AmountOfLevels % HowManyLevelImagesInOneSlide; 
   if (ModuloOfLevels == 0)
-   HowManySlides = (int)AmountOfLevels / HowManyLevelImagesInOneSlide;
+   HowManySlides = AmountOfLevels / HowManyLevelImagesInOneSlide;
   else
-   HowManySlides = (int)AmountOfLevels / HowManyLevelImagesInOneSlide + 1;
+   HowManySlides = AmountOfLevels / HowManyLevelImagesInOneSlide + 1;
    
   SlideNumberShown = 0;
   

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 [System.Serializable]
-public class @SingleRaceScript : MonoBehaviour 
+public class SingleRaceScript : MonoBehaviour 
 {
 
 	private float sw;
@@ -141,13 +141,13 @@ public class @SingleRaceScript : MonoBehaviour
 		UnityEngine.GUI.DrawTexture(new Rect(sw * 0.325f, sh * 0, sw * 0.36f, sh * 0.17f), TextureHeaderSingleRaceImage);
 		UnityEngine.GUI.DrawTexture(new Rect(sw * 0.07f, sh * 0.11f, sw * 0.32f, sh * 0.07f), TextureRaceMode);
 		UnityEngine.GUI.DrawTexture(new Rect(sw * 0.7f, sh * 0.11f, sw * 0.32f, sh * 0.07f), TextureMoney);
-		for(float i = 0; i < NumberOfDigitsInMoneyNow; i += 1)
-			UnityEngine.GUI.DrawTexture(new Rect(sw * (0.8f + i * 0.014f), sh * 0.115f, sw * 0.03f, sh * 0.06f), ListOfNumberTextures[ArrayOfDigitsInMoneyNow[(int)(i)]]);
+		for(int i = 0; i < NumberOfDigitsInMoneyNow; i++)
+			UnityEngine.GUI.DrawTexture(new Rect(sw * (0.8f + i * 0.014f), sh * 0.115f, sw * 0.03f, sh * 0.06f), ListOfNumberTextures[ArrayOfDigitsInMoneyNow[i]]);
 		UnityEngine.GUI.DrawTexture(new Rect(sw * 0.385f, sh * 0.70f, sw * 0.32f, sh * 0.07f), ListOfCarPriceTextures[ChosenCarIndex]);
 		UnityEngine.GUI.DrawTexture(new Rect(sw * 0.391f, sh * 0.6f, sw * 0.7f, sh * 0.07f), ListOfInfoTextures[InfoTextureIndex]);
-		float fax = 0.25f;
-		float fay = 0.16f;
-		if(UnityEngine.GUI.Button(new Rect(sw * 0.05f, sh * 0.15f, sw * fax, sh * fay), "", StyleButtonNormal))
+		float buttonWidth = 0.25f;
+		float buttonHeight = 0.16f;
+		if(UnityEngine.GUI.Button(new Rect(sw * 0.05f, sh * 0.15f, sw * buttonWidth, sh * buttonHeight), "", StyleButtonNormal))
 		{
 			if(PlayerPrefs.GetInt("SFX", 1) != 0 && ClickSoundAudioSource.isPlaying == false)
 				ClickSoundAudioSource.Play();
@@ -160,7 +160,7 @@ public class @SingleRaceScript : MonoBehaviour
 				PlayerPrefs.SetInt("RaceMode", RaceModeType.Normal);
 			}
 		}
-		if(UnityEngine.GUI.Button(new Rect(sw * 0.05f, sh * 0.26f, sw * fax, sh * fay), "", StyleButtonTimeTrial))
+		if(UnityEngine.GUI.Button(new Rect(sw * 0.05f, sh * 0.26f, sw * buttonWidth, sh * buttonHeight), "", StyleButtonTimeTrial))
 		{
 			if(PlayerPrefs.GetInt("SFX", 1) != 0 && ClickSoundAudioSource.isPlaying == false)
 				ClickSoundAudioSource.Play();
@@ -173,7 +173,7 @@ public class @SingleRaceScript : MonoBehaviour
 				PlayerPrefs.SetInt("RaceMode", RaceModeType.TimeTrial);
 			}
 		}
-		if(UnityEngine.GUI.Button(new Rect(sw * 0.05f, sh * 0.37f, sw * fax, sh * fay), "", StyleButtonElimination))
+		if(UnityEngine.GUI.Button(new Rect(sw * 0.05f, sh * 0.37f, sw * buttonWidth, sh * buttonHeight), "", StyleButtonElimination))
 		{
 			if(PlayerPrefs.GetInt("SFX", 1) != 0 && ClickSoundAudioSource.isPlaying == false)
 				ClickSoundAudioSource.Play();
@@ -188,7 +188,7 @@ public class @SingleRaceScript : MonoBehaviour
 		}
 		
 		UnityEngine.GUI.DrawTexture(new Rect(sw * 0.615f, sh * 0.2f, sw * 0.05f, sh * 0.085f), ListOfLockTextures[ArrayOfInfoAboutCarLocked[ChosenCarIndex]]);
-		if(UnityEngine.GUI.Button(new Rect(sw * 0.05f, sh * 0.53f, sw * fax, sh * fay), "", StyleButtonSelectTrack))
+		if(UnityEngine.GUI.Button(new Rect(sw * 0.05f, sh * 0.53f, sw * buttonWidth, sh * buttonHeight), "", StyleButtonSelectTrack))
 		{
 			if(PlayerPrefs.GetInt("SFX", 1) != 0 && ClickSoundAudioSource.isPlaying == false)
 				ClickSoundAudioSource.Play();
@@ -197,22 +197,22 @@ public class @SingleRaceScript : MonoBehaviour
 			else
 				Application.LoadLevel("SelectTrack");
 		}
-		if(UnityEngine.GUI.Button(new Rect(sw * 0.05f, sh * 0.66f, sw * fax, sh * fay), "", StyleButtonBack))
+		if(UnityEngine.GUI.Button(new Rect(sw * 0.05f, sh * 0.66f, sw * buttonWidth, sh * buttonHeight), "", StyleButtonBack))
 		{
 			if(PlayerPrefs.GetInt("SFX", 1) != 0 && ClickSoundAudioSource.isPlaying == false)
 				ClickSoundAudioSource.Play();
 			Application.LoadLevel("SelectRaceType");
 		}
-		float faz = 0.14f;
-		float fas = 0.16f;
-		if(UnityEngine.GUI.Button(new Rect(sw * 0.35f, sh * 0.36f, sw * faz, sh * fas), "", StyleButtonLeftArrow))
+		float arrowButtonWidth = 0.14f;
+		float arrowButtonHeight = 0.16f;
+		if(UnityEngine.GUI.Button(new Rect(sw * 0.35f, sh * 0.36f, sw * arrowButtonWidth, sh * arrowButtonHeight), "", StyleButtonLeftArrow))
 		{
 			if(PlayerPrefs.GetInt("SFX", 1) != 0 && ClickSoundAudioSource.isPlaying == false)
 				ClickSoundAudioSource.Play();
 			InfoTextureIndex = 0;
 			ShowNextCarObjectOnTheLeft();
 		}
-		if(UnityEngine.GUI.Button(new Rect(sw * 0.8f, sh * 0.36f, sw * faz, sh * fas), "", StyleButtonRightArrow))
+		if(UnityEngine.GUI.Button(new Rect(sw * 0.8f, sh * 0.36f, sw * arrowButtonWidth, sh * arrowButtonHeight), "", StyleButtonRightArrow))
 		{
 			if(PlayerPrefs.GetInt("SFX", 1) != 0 && ClickSoundAudioSource.isPlaying == false)
 				ClickSoundAudioSource.Play();
@@ -240,18 +240,17 @@ public class @SingleRaceScript : MonoBehaviour
 			else if(ArrayOfInfoAboutCarLocked[ChosenCarIndex] == 1 && Money >= ArrayOfCarPrices[ChosenCarIndex])
 			{
 				ArrayOfInfoAboutCarLocked[ChosenCarIndex] = 0;
-				PlayerPrefs.SetInt(("Car" + ChosenCarIndex.ToString() + "Locked"), 0);
-				int moneys = PlayerPrefs.GetInt("Money", 0);
-				int money_s = moneys;
-				money_s -= ArrayOfCarPrices[ChosenCarIndex];
-				Money = money_s;
+				PlayerPrefs.SetInt("Car" + ChosenCarIndex.ToString() + "Locked", 0);
+				int money = PlayerPrefs.GetInt("Money", 0);
+				money -= ArrayOfCarPrices[ChosenCarIndex];
+				Money = money;
 				PlayerPrefs.SetInt("Money", Money);
-				NumberOfDigitsInMoneyNow = money_s.ToString().Length;
+				NumberOfDigitsInMoneyNow = money.ToString().Length;
 				ArrayOfDigitsInMoneyNow = new int[NumberOfDigitsInMoneyNow];
 				for(int i = (NumberOfDigitsInMoneyNow - 1); i >= 0; i--)
 				{
-					ArrayOfDigitsInMoneyNow[i] = money_s % 10;
-					money_s /= 10;
+					ArrayOfDigitsInMoneyNow[i] = money % 10;
+					money /= 10;
 				}
 				InfoTextureIndex = 4;
 			}
@@ -262,7 +261,7 @@ public class @SingleRaceScript : MonoBehaviour
 		{
 			if(PlayerPrefs.GetInt("SingleRaceMenuShownCounter", 0) != 0)
 			{
-				RateWindowRect = new Rect(float.Parse(sw.ToString())/2 - sw * 0.21f, float.Parse(sh.ToString())/2 - sh * 0.3f, sw * 0.4f, sh * 0.58f);
+				RateWindowRect = new Rect(sw/2 - sw * 0.21f, sh/2 - sh * 0.3f, sw * 0.4f, sh * 0.58f);
 				RateWindowRect = UnityEngine.GUI.Window(0, RateWindowRect, windowId => DrawRateWindow(), "", SkinRateWindow.window);
 			}
 		}
@@ -278,16 +277,16 @@ public class @SingleRaceScript : MonoBehaviour
 	
 	public virtual void DrawRateWindow()
 	{
-		float orginalScreenSize = 800;
-		float some_number = Screen.width/orginalScreenSize;
+		float originalScreenSize = 800;
+		float screenRatio = Screen.width/originalScreenSize;
 		SkinRateWindow.label.alignment = TextAnchor.UpperCenter;
 		SkinRateWindow.label.padding.top = (int)(RateWindowRect.width * 0.03f);
 		SkinRateWindow.label.padding.left = (int)(RateWindowRect.width * 0.1f);
 		SkinRateWindow.label.padding.right = (int)(RateWindowRect.width * 0.12f);
-		SkinRateWindow.label.fontSize = (int)(FontSizeBase_MoldPapa * some_number);
-		string mess1 = "If you like the game, show us some support and rate it!";
-		UnityEngine.GUI.Label(new Rect(float.Parse(0.ToString()), RateWindowRect.height * 0.08f, RateWindowRect.width, RateWindowRect.height), mess1, SkinRateWindow.label);
-		if(UnityEngine.GUI.Button(new Rect(RateWindowRect.width * 0.5f - (RateWindowRect.width * 0.35f)/1.0f - RateWindowRect.width * 0.01f, RateWindowRect.height * 0.65f, RateWindowRect.width * 0.35f, RateWindowRect.height * 0.25f), "", StyleButtonRateInPopUpMenu))
+		SkinRateWindow.label.fontSize = (int)(FontSizeBase_MoldPapa * screenRatio);
+		string rateText = "If you like the game, show us some support and rate it!";
+		UnityEngine.GUI.Label(new Rect(0, RateWindowRect.height * 0.08f, RateWindowRect.width, RateWindowRect.height), rateText, SkinRateWindow.label);
+		if(UnityEngine.GUI.Button(new Rect(RateWindowRect.width * 0.5f - RateWindowRect.width * 0.35f - RateWindowRect.width * 0.01f, RateWindowRect.height * 0.65f, RateWindowRect.width * 0.35f, RateWindowRect.height * 0.25f), "", StyleButtonRateInPopUpMenu))
 		{
 			if(PlayerPrefs.GetInt("SFX", 1) != 0 && ClickSoundAudioSource.isPlaying == false)
 				ClickSoundAudioSource.Play();
@@ -304,7 +303,6 @@ public class @SingleRaceScript : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		bool truth = true;
 		RatePoppingFrequency = 12;
 		if(PlayerPrefs.GetInt("RateButtonIsPressed", 0) == 0)
 		{
@@ -335,37 +333,37 @@ public class @SingleRaceScript : MonoBehaviour
 		
 		ArrayOfInfoAboutCarLocked = new int[ArrayOfCars.Length];
 		for(int i = 0; i < ArrayOfCars.Length; i++)
-			ArrayOfInfoAboutCarLocked[i] = PlayerPrefs.GetInt(("Car" + i.ToString() + "Locked"), 1);
+			ArrayOfInfoAboutCarLocked[i] = PlayerPrefs.GetInt("Car" + i.ToString() + "Locked", 1);
 		
-		int trackmodex = PlayerPrefs.GetInt("RaceMode", RaceModeType.Normal);
-		if(trackmodex == RaceModeType.Normal)
+		int raceMode = PlayerPrefs.GetInt("RaceMode", RaceModeType.Normal);
+		if(raceMode == RaceModeType.Normal)
 		{
 			StyleButtonNormal.normal.background = (Texture2D)TextureNormalOn;
 			StyleButtonTimeTrial.normal.background = (Texture2D)TextureTimeTrialOff;
 			StyleButtonElimination.normal.background = (Texture2D)TextureEliminationOff;
 		}
-		else if(trackmodex == RaceModeType.TimeTrial)
+		else if(raceMode == RaceModeType.TimeTrial)
 		{
 			StyleButtonNormal.normal.background = (Texture2D)TextureNormalOff;
 			StyleButtonTimeTrial.normal.background = (Texture2D)TextureTimeTrialOn;
 			StyleButtonElimination.normal.background = (Texture2D)TextureEliminationOff;
 		}
-		else if(trackmodex == RaceModeType.Elimination)
+		else if(raceMode == RaceModeType.Elimination)
 		{
 			StyleButtonNormal.normal.background = (Texture2D)TextureNormalOff;
 			StyleButtonTimeTrial.normal.background = (Texture2D)TextureTimeTrialOff;
 			StyleButtonElimination.normal.background = (Texture2D)TextureEliminationOn;
 		}
 		
-		int moneys = PlayerPrefs.GetInt("Money", 0);
-		Money = moneys;
+		int money = PlayerPrefs.GetInt("Money", 0);
+		Money = money;
 		
-		NumberOfDigitsInMoneyNow = moneys.ToString().Length;
+		NumberOfDigitsInMoneyNow = money.ToString().Length;
 		ArrayOfDigitsInMoneyNow = new int[NumberOfDigitsInMoneyNow];
 		for(int i = (NumberOfDigitsInMoneyNow - 1); i >= 0; i--)
 		{
-			ArrayOfDigitsInMoneyNow[i] = moneys % 10;
-			moneys /= 10;
+			ArrayOfDigitsInMoneyNow[i] = money % 10;
+			money /= 10;
 		}
 		
 		if(PlayerPrefs.GetInt("MusicOn", 1) != 0)
@@ -373,11 +371,11 @@ public class @SingleRaceScript : MonoBehaviour
 			if(JukeboxScript.instance != null)
 			{
 				JukeboxScript.instance.Play();
-				if(JukeboxScript.instance.AudioSourceMenuBackgroundMusic.isPlaying == truth)
+				if(JukeboxScript.instance.AudioSourceMenuBackgroundMusic.isPlaying)
 				{
-					float kol1 = JukeboxScript.instance.AudioSourceMenuBackgroundMusic.volume;
-					float kol2 = JukeboxScript.instance.MaxBackgroundMusicVolume;
-					if(kol1 < kol2)
+					float currentVolume = JukeboxScript.instance.AudioSourceMenuBackgroundMusic.volume;
+					float maxVolume = JukeboxScript.instance.MaxBackgroundMusicVolume;
+					if(currentVolume < maxVolume)
 						StartCoroutine(JukeboxScript.instance.FadeMenuBackgroundMusicIn());
 				}
 			}
@@ -386,10 +384,9 @@ public class @SingleRaceScript : MonoBehaviour
 	
 	public virtual void ShowNextCarObjectOnTheLeft()
 	{
-		bool truth = true;
 		int activeIndex = 0;
 		for(int i = 0; i < ArrayOfCars.Length; i++)
-			if(ArrayOfCars[i].activeInHierarchy == truth)
+			if(ArrayOfCars[i].activeInHierarchy)
 			{
 				activeIndex = i;
 				ArrayOfCars[activeIndex].SetActive(false);
@@ -413,10 +410,9 @@ public class @SingleRaceScript : MonoBehaviour
 
 	public virtual void ShowNextCarObjectOnTheRight()
 	{
-		bool truth = true;
 		int activeIndex = 0;
 		for(int i = 0; i < ArrayOfCars.Length; i++)
-			if(ArrayOfCars[i].activeInHierarchy == truth)
+			if(ArrayOfCars[i].activeInHierarchy)
 			{
 				activeIndex = i;
 				ArrayOfCars[activeIndex].SetActive(false);
@@ -436,10 +432,5 @@ public class @SingleRaceScript : MonoBehaviour
 		
 		PlayerPrefs.SetInt("ChosenCar", activeIndex);
 		ChosenCarIndex = activeIndex;
-	}
-
-	public 
-	virtual void Main()
-	{
 	}
 }

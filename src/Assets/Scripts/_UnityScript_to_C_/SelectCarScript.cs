@@ -78,27 +78,19 @@ public class SelectCarScript : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		sw = (float)Screen.width;
-		sh = (float)Screen.height;
-		float newWidth = sw;
+		sw = Screen.width;
+		sh = Screen.height;
 		Rect pixelInset = this.GUITextureBackgroundImage.pixelInset;
-		float newHeight;
-		Rect heightInset;
-		float assignedWidth;
-		pixelInset.width = (assignedWidth = newWidth);
-		Rect assignedWidthInset;
-		this.GUITextureBackgroundImage.pixelInset = (assignedWidthInset = pixelInset);
-		newHeight = sh;
-		heightInset = this.GUITextureBackgroundImage.pixelInset;
-		float assignedHeight;
-		heightInset.height = (assignedHeight = newHeight);
-		Rect assignedHeightInset;
-		this.GUITextureBackgroundImage.pixelInset = (assignedHeightInset = heightInset);
+		pixelInset.width = sw;
+		this.GUITextureBackgroundImage.pixelInset = pixelInset;
+		Rect heightInset = this.GUITextureBackgroundImage.pixelInset;
+		heightInset.height = sh;
+		this.GUITextureBackgroundImage.pixelInset = heightInset;
 		GUI.DrawTexture(new Rect(sw * 0.325f, sh * 0f, sw * 0.36f, sh * 0.17f), this.TextureSelectCarImage);
 		GUI.DrawTexture(new Rect(sw * 0.75f, sh * 0.05f, sw * 0.32f, sh * 0.07f), this.TextureMoney);
-		for (float i = 0f; i < (float)this.NumberOfDigitsInMoneyNow; i += 1f)
+		for (int i = 0; i < this.NumberOfDigitsInMoneyNow; i++)
 		{
-			GUI.DrawTexture(new Rect(sw * (0.85f + i * 0.014f), sh * 0.055f, sw * 0.03f, sh * 0.06f), this.ListOfNumberTextures[this.ArrayOfDigitsInMoneyNow[(int)i]]);
+			GUI.DrawTexture(new Rect(sw * (0.85f + i * 0.014f), sh * 0.055f, sw * 0.03f, sh * 0.06f), this.ListOfNumberTextures[this.ArrayOfDigitsInMoneyNow[i]]);
 		}
 		GUI.DrawTexture(new Rect(sw * 0.24f, sh * 0.66f, sw * 0.8f, sh * 0.08f), this.ListOfInfoTextures[this.InfoTextureIndex]);
 		GUI.DrawTexture(new Rect(sw * 0.234f, sh * 0.73f, sw * 0.32f, sh * 0.07f), this.ListOfCarPriceTextures[this.ChosenCarIndex]);
@@ -151,16 +143,16 @@ public class SelectCarScript : MonoBehaviour
 			{
 				this.ArrayOfInfoAboutCarLocked[this.ChosenCarIndex] = 0;
 				PlayerPrefs.SetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Car", this.ChosenCarIndex.ToString()), "Locked"), 0);
-				int val = PlayerPrefs.GetInt("Money", 0);
-				val -= this.ArrayOfCarPrices[this.ChosenCarIndex];
-				this.Money = val;
+				int money = PlayerPrefs.GetInt("Money", 0);
+				money -= this.ArrayOfCarPrices[this.ChosenCarIndex];
+				this.Money = money;
 				PlayerPrefs.SetInt("Money", this.Money);
-				this.NumberOfDigitsInMoneyNow = val.ToString().Length;
+				this.NumberOfDigitsInMoneyNow = money.ToString().Length;
 				this.ArrayOfDigitsInMoneyNow = new int[this.NumberOfDigitsInMoneyNow];
 				for (int i = this.NumberOfDigitsInMoneyNow - 1; i >= 0; i--)
 				{
-					this.ArrayOfDigitsInMoneyNow[i] = val % 10;
-					val /= 10;
+					this.ArrayOfDigitsInMoneyNow[i] = money % 10;
+					money /= 10;
 				}
 				this.InfoTextureIndex = 4;
 				if (PlayerPrefs.GetInt("SFX", 1) != 0 && !this.BuySoundAudioSource.isPlaying)
@@ -187,7 +179,7 @@ public class SelectCarScript : MonoBehaviour
 		if (this.LoadingScreenOn)
 		{
 			GUI.depth = -10;
-			GUI.Box(new Rect((float)((Screen.width - this.TextureLoadingScreen.width) / 2), (float)((Screen.height - this.TextureLoadingScreen.height) / 2), (float)this.TextureLoadingScreen.width, (float)this.TextureLoadingScreen.height), this.TextureLoadingScreen);
+			GUI.Box(new Rect((Screen.width - this.TextureLoadingScreen.width) / 2, (Screen.height - this.TextureLoadingScreen.height) / 2, this.TextureLoadingScreen.width, this.TextureLoadingScreen.height), this.TextureLoadingScreen);
 		}
 		if (!Application.isLoadingLevel)
 		{
@@ -197,12 +189,11 @@ public class SelectCarScript : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		bool playing = true;
 		AdMobAndroid.hideBanner(false);
 		if (PlayerPrefs.GetInt("MusicOn", 1) != 0 && JukeboxScript.instance != null)
 		{
 			JukeboxScript.instance.Play();
-			if (JukeboxScript.instance.AudioSourceMenuBackgroundMusic.isPlaying == playing)
+			if (JukeboxScript.instance.AudioSourceMenuBackgroundMusic.isPlaying)
 			{
 				float volume = JukeboxScript.instance.AudioSourceMenuBackgroundMusic.volume;
 				float maxBackgroundMusicVolume = JukeboxScript.instance.MaxBackgroundMusicVolume;
@@ -212,23 +203,15 @@ public class SelectCarScript : MonoBehaviour
 				}
 			}
 		}
-		this.sw = (float)Screen.width;
-		this.sh = (float)Screen.height;
+		this.sw = Screen.width;
+		this.sh = Screen.height;
 		int index;
-		float newWidth = this.sw;
 		Rect pixelInset = this.GUITextureBackgroundImage.pixelInset;
-		float newHeight;
-		Rect heightInset;
-		float assignedWidth;
-		pixelInset.width = (assignedWidth = newWidth);
-		Rect assignedWidthInset;
-		this.GUITextureBackgroundImage.pixelInset = (assignedWidthInset = pixelInset);
-		newHeight = this.sh;
-		heightInset = this.GUITextureBackgroundImage.pixelInset;
-		float assignedHeight;
-		heightInset.height = (assignedHeight = newHeight);
-		Rect assignedHeightInset;
-		this.GUITextureBackgroundImage.pixelInset = (assignedHeightInset = heightInset);
+		pixelInset.width = this.sw;
+		this.GUITextureBackgroundImage.pixelInset = pixelInset;
+		Rect heightInset = this.GUITextureBackgroundImage.pixelInset;
+		heightInset.height = this.sh;
+		this.GUITextureBackgroundImage.pixelInset = heightInset;
 		this.Car0 = GameObject.Find("Car0");
 		this.Car1 = GameObject.Find("Car1");
 		this.Car2 = GameObject.Find("Car2");
@@ -244,8 +227,8 @@ public class SelectCarScript : MonoBehaviour
 		this.ArrayOfCars[this.ChosenCarIndex].SetActive(true);
 		this.SetCorrectRimTexture();
 		PlayerPrefs.SetInt("Car0Locked", 0);
-		this.ArrayOfInfoAboutCarLocked = new int[((Array)this.ArrayOfCars).Length];
-		for (index = 0; index < ((Array)this.ArrayOfCars).Length; index++)
+		this.ArrayOfInfoAboutCarLocked = new int[this.ArrayOfCars.Length];
+		for (index = 0; index < this.ArrayOfCars.Length; index++)
 		{
 			this.ArrayOfInfoAboutCarLocked[index] = PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Car", index.ToString()), "Locked"), 1);
 		}
@@ -262,11 +245,10 @@ public class SelectCarScript : MonoBehaviour
 
 	public virtual void ShowNextCarObjectOnTheLeft()
 	{
-		bool active = true;
 		int carIndex = 0;
-		for (int i = 0; i < ((Array)this.ArrayOfCars).Length; i++)
+		for (int i = 0; i < this.ArrayOfCars.Length; i++)
 		{
-			if (this.ArrayOfCars[i].activeInHierarchy == active)
+			if (this.ArrayOfCars[i].activeInHierarchy)
 			{
 				carIndex = i;
 				this.ArrayOfCars[carIndex].SetActive(false);
@@ -275,7 +257,7 @@ public class SelectCarScript : MonoBehaviour
 		}
 		if (carIndex == 0)
 		{
-			carIndex = ((Array)this.ArrayOfCars).Length - 1;
+			carIndex = this.ArrayOfCars.Length - 1;
 			this.ArrayOfCars[carIndex].SetActive(true);
 		}
 		else
@@ -290,18 +272,17 @@ public class SelectCarScript : MonoBehaviour
 
 	public virtual void ShowNextCarObjectOnTheRight()
 	{
-		bool active = true;
 		int carIndex = 0;
-		for (int i = 0; i < ((Array)this.ArrayOfCars).Length; i++)
+		for (int i = 0; i < this.ArrayOfCars.Length; i++)
 		{
-			if (this.ArrayOfCars[i].activeInHierarchy == active)
+			if (this.ArrayOfCars[i].activeInHierarchy)
 			{
 				carIndex = i;
 				this.ArrayOfCars[carIndex].SetActive(false);
 				break;
 			}
 		}
-		if (carIndex == ((Array)this.ArrayOfCars).Length - 1)
+		if (carIndex == this.ArrayOfCars.Length - 1)
 		{
 			carIndex = 0;
 			this.ArrayOfCars[carIndex].SetActive(true);
@@ -324,10 +305,10 @@ public class SelectCarScript : MonoBehaviour
 			this.WheelFR = GameObject.Find("WheelFR").gameObject;
 			this.WheelRL = GameObject.Find("WheelRL").gameObject;
 			this.WheelRR = GameObject.Find("WheelRR").gameObject;
-			this.WheelFL.transform.renderer.material.mainTextureOffset = new Vector2((float)0, (float)0);
-			this.WheelFR.transform.renderer.material.mainTextureOffset = new Vector2((float)0, (float)0);
-			this.WheelRL.transform.renderer.material.mainTextureOffset = new Vector2((float)0, (float)0);
-			this.WheelRR.transform.renderer.material.mainTextureOffset = new Vector2((float)0, (float)0);
+			this.WheelFL.transform.renderer.material.mainTextureOffset = new Vector2(0f, 0f);
+			this.WheelFR.transform.renderer.material.mainTextureOffset = new Vector2(0f, 0f);
+			this.WheelRL.transform.renderer.material.mainTextureOffset = new Vector2(0f, 0f);
+			this.WheelRR.transform.renderer.material.mainTextureOffset = new Vector2(0f, 0f);
 		}
 		else if (this.ChosenCarIndex == 1)
 		{
@@ -335,10 +316,10 @@ public class SelectCarScript : MonoBehaviour
 			this.WheelFR = GameObject.Find("WheelFR").gameObject;
 			this.WheelRL = GameObject.Find("WheelRL").gameObject;
 			this.WheelRR = GameObject.Find("WheelRR").gameObject;
-			this.WheelFL.transform.renderer.material.mainTextureOffset = new Vector2(0.25f, (float)0);
-			this.WheelFR.transform.renderer.material.mainTextureOffset = new Vector2(0.25f, (float)0);
-			this.WheelRL.transform.renderer.material.mainTextureOffset = new Vector2(0.25f, (float)0);
-			this.WheelRR.transform.renderer.material.mainTextureOffset = new Vector2(0.25f, (float)0);
+			this.WheelFL.transform.renderer.material.mainTextureOffset = new Vector2(0.25f, 0f);
+			this.WheelFR.transform.renderer.material.mainTextureOffset = new Vector2(0.25f, 0f);
+			this.WheelRL.transform.renderer.material.mainTextureOffset = new Vector2(0.25f, 0f);
+			this.WheelRR.transform.renderer.material.mainTextureOffset = new Vector2(0.25f, 0f);
 		}
 		else if (this.ChosenCarIndex == 2)
 		{
@@ -346,10 +327,10 @@ public class SelectCarScript : MonoBehaviour
 			this.WheelFR = GameObject.Find("WheelFR").gameObject;
 			this.WheelRL = GameObject.Find("WheelRL").gameObject;
 			this.WheelRR = GameObject.Find("WheelRR").gameObject;
-			this.WheelFL.transform.renderer.material.mainTextureOffset = new Vector2(-0.25f, (float)0);
-			this.WheelFR.transform.renderer.material.mainTextureOffset = new Vector2(-0.25f, (float)0);
-			this.WheelRL.transform.renderer.material.mainTextureOffset = new Vector2(-0.25f, (float)0);
-			this.WheelRR.transform.renderer.material.mainTextureOffset = new Vector2(-0.25f, (float)0);
+			this.WheelFL.transform.renderer.material.mainTextureOffset = new Vector2(-0.25f, 0f);
+			this.WheelFR.transform.renderer.material.mainTextureOffset = new Vector2(-0.25f, 0f);
+			this.WheelRL.transform.renderer.material.mainTextureOffset = new Vector2(-0.25f, 0f);
+			this.WheelRR.transform.renderer.material.mainTextureOffset = new Vector2(-0.25f, 0f);
 		}
 		else if (this.ChosenCarIndex == 3)
 		{
@@ -373,9 +354,5 @@ public class SelectCarScript : MonoBehaviour
 			this.WheelRL.transform.renderer.material.mainTextureOffset = new Vector2(-0.25f, 0.5f);
 			this.WheelRR.transform.renderer.material.mainTextureOffset = new Vector2(-0.25f, 0.5f);
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }
