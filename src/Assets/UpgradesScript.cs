@@ -88,24 +88,24 @@ public class UpgradesScript : MonoBehaviour
 
 		GUI.DrawTexture(new Rect(sw * 0.7f, sh * 0.11f, sw * 0.32f, sh * 0.07f), TextureMoney);
 
-		for (float i = 0; i < NumberOfDigitsInMoneyNow; i++)
-			GUI.DrawTexture(new Rect(sw * (0.8f + i * 0.014f), sh * 0.115f, sw * 0.03f, sh * 0.06f), ListOfNumberTextures[ArrayOfDigitsInMoneyNow[(int)i]]);
+		for (int i = 0; i < NumberOfDigitsInMoneyNow; i++)
+			GUI.DrawTexture(new Rect(sw * (0.8f + i * 0.014f), sh * 0.115f, sw * 0.03f, sh * 0.06f), ListOfNumberTextures[ArrayOfDigitsInMoneyNow[i]]);
 
 
 		GUI.DrawTexture(new Rect(sw * 0.50f, sh * 0.6f, sw * 0.7f, sh * 0.07f), ListOfInfoTextures[InfoTextureIndex]);
 
 
 		
-		float X = 0.05f;
-		float Y = 0.26f;
-		float Z = 0.16f;
-		float S = 0.32f;
-		float V = 0.13f;
-		float BJ = 0.13f;
+		float upgradeTextureX = 0.05f;
+		float upgradeTextureWidth = 0.26f;
+		float upgradeTextureHeight = 0.16f;
+		float buyButtonX = 0.32f;
+		float buyButtonWidth = 0.13f;
+		float buyButtonHeight = 0.13f;
 		
-		GUI.DrawTexture(new Rect(sw * X, sh * 0.18f, sw * Y, sh * Z), ListOfHighSpeedTextures[HighSpeedCurrentUpgradeInt]);
+		GUI.DrawTexture(new Rect(sw * upgradeTextureX, sh * 0.18f, sw * upgradeTextureWidth, sh * upgradeTextureHeight), ListOfHighSpeedTextures[HighSpeedCurrentUpgradeInt]);
 		
-		if (GUI.Button(new Rect(sw * S, sh * 0.20f, sw * V, sh * BJ), string.Empty, StyleButtonBuy))
+		if (GUI.Button(new Rect(sw * buyButtonX, sh * 0.20f, sw * buyButtonWidth, sh * buyButtonHeight), string.Empty, StyleButtonBuy))
 		{
 			if (Money >= HighSpeedUpgradeCurrentPrice && HighSpeedCurrentUpgradeInt < 4)
 			{
@@ -135,9 +135,9 @@ public class UpgradesScript : MonoBehaviour
 		
 
 		
-		GUI.DrawTexture(new Rect(sw * X, sh * 0.34f, sw * Y, sh * Z), ListOfAccelerationTextures[AccelerationCurrentUpgradeInt]);
+		GUI.DrawTexture(new Rect(sw * upgradeTextureX, sh * 0.34f, sw * upgradeTextureWidth, sh * upgradeTextureHeight), ListOfAccelerationTextures[AccelerationCurrentUpgradeInt]);
 		
-		if (GUI.Button(new Rect(sw * S, sh * 0.36f, sw * V, sh * BJ), string.Empty, StyleButtonBuy))
+		if (GUI.Button(new Rect(sw * buyButtonX, sh * 0.36f, sw * buyButtonWidth, sh * buyButtonHeight), string.Empty, StyleButtonBuy))
 		{
 			if (Money >= AccelerationUpgradeCurrentPrice && AccelerationCurrentUpgradeInt < 4)
 			{
@@ -167,9 +167,9 @@ public class UpgradesScript : MonoBehaviour
 		
 
 
-		GUI.DrawTexture(new Rect(sw * X, sh * 0.50f, sw * Y, sh * Z), ListOfHandlingTextures[HandlingCurrentUpgradeInt]);
+		GUI.DrawTexture(new Rect(sw * upgradeTextureX, sh * 0.50f, sw * upgradeTextureWidth, sh * upgradeTextureHeight), ListOfHandlingTextures[HandlingCurrentUpgradeInt]);
 		
-		if (GUI.Button(new Rect(sw * S, sh * 0.52f, sw * V, sh * BJ), string.Empty, StyleButtonBuy))
+		if (GUI.Button(new Rect(sw * buyButtonX, sh * 0.52f, sw * buyButtonWidth, sh * buyButtonHeight), string.Empty, StyleButtonBuy))
 		{
 			if (Money >= HandlingUpgradeCurrentPrice && HandlingCurrentUpgradeInt < 4)
 			{
@@ -199,9 +199,9 @@ public class UpgradesScript : MonoBehaviour
 		
 
 
-		GUI.DrawTexture(new Rect(sw * X, sh * 0.66f, sw * Y, sh * Z), ListOfBoostDurationTextures[BoostDurationCurrentUpgradeInt]);
+		GUI.DrawTexture(new Rect(sw * upgradeTextureX, sh * 0.66f, sw * upgradeTextureWidth, sh * upgradeTextureHeight), ListOfBoostDurationTextures[BoostDurationCurrentUpgradeInt]);
 		
-		if (GUI.Button(new Rect(sw * S, sh * 0.68f, sw * V, sh * BJ), string.Empty, StyleButtonBuy))
+		if (GUI.Button(new Rect(sw * buyButtonX, sh * 0.68f, sw * buyButtonWidth, sh * buyButtonHeight), string.Empty, StyleButtonBuy))
 		{
 			if (Money >= BoostDurationUpgradeCurrentPrice && BoostDurationCurrentUpgradeInt < 4)
 			{
@@ -232,7 +232,7 @@ public class UpgradesScript : MonoBehaviour
 
 
 
-		if (GUI.Button(new Rect(sw * 0.70f, sh * 0.66f, sw * X, sh * Z), string.Empty, StyleButtonBack))
+		if (GUI.Button(new Rect(sw * 0.70f, sh * 0.66f, sw * upgradeTextureX, sh * upgradeTextureHeight), string.Empty, StyleButtonBack))
 		{
 			if (PlayerPrefs.GetInt("SFX", 1) != 0)
 				if (!ClickSoundAudioSource.isPlaying) ClickSoundAudioSource.Play();
@@ -269,17 +269,17 @@ public class UpgradesScript : MonoBehaviour
 		ArrayOfCars[ChosenCarIndex].SetActive(true);
 
 
-		var NumberOfDigitsInMoneyTemp = PlayerPrefs.GetInt("Money", 0);
-		Money = NumberOfDigitsInMoneyTemp;
+		var MoneyTemp = PlayerPrefs.GetInt("Money", 0);
+		Money = MoneyTemp;
 
-		NumberOfDigitsInMoneyNow = NumberOfDigitsInMoneyTemp.ToString().Length;
+		NumberOfDigitsInMoneyNow = MoneyTemp.ToString().Length;
 
 		ArrayOfDigitsInMoneyNow = new int[NumberOfDigitsInMoneyNow];
 
 		for (var i = NumberOfDigitsInMoneyNow - 1; i >= 0; i--)
 		{
-			ArrayOfDigitsInMoneyNow[i] = NumberOfDigitsInMoneyTemp % 10;
-			NumberOfDigitsInMoneyTemp /= 10;
+			ArrayOfDigitsInMoneyNow[i] = MoneyTemp % 10;
+			MoneyTemp /= 10;
 		}
 
 

@@ -53,22 +53,14 @@ public class SelectCareerLevelScript : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		sw = (float)Screen.width;
-		sh = (float)Screen.height;
-		float newWidth = sw;
+		sw = Screen.width;
+		sh = Screen.height;
 		Rect pixelInset = this.GUITextureBackgroundImage.pixelInset;
-		float newHeight;
-		Rect heightInset;
-		float assignedWidth;
-		pixelInset.width = (assignedWidth = newWidth);
-		Rect assignedWidthInset;
-		this.GUITextureBackgroundImage.pixelInset = (assignedWidthInset = pixelInset);
-		newHeight = sh;
-		heightInset = this.GUITextureBackgroundImage.pixelInset;
-		float assignedHeight;
-		heightInset.height = (assignedHeight = newHeight);
-		Rect assignedHeightInset;
-		this.GUITextureBackgroundImage.pixelInset = (assignedHeightInset = heightInset);
+		pixelInset.width = sw;
+		this.GUITextureBackgroundImage.pixelInset = pixelInset;
+		Rect heightInset = this.GUITextureBackgroundImage.pixelInset;
+		heightInset.height = sh;
+		this.GUITextureBackgroundImage.pixelInset = heightInset;
 		GUI.DrawTexture(new Rect(sw * 0.325f, sh * 0f, sw * 0.36f, sh * 0.17f), this.TextureHeaderSelectCareerLevelImage);
 		GUI.DrawTexture(new Rect(sw * 0.06f, sh * 0.15f, sw * 0.3f, sh * 0.5f), this.ListOfCareerLevelInfoTextures[this.ChosenCareerLevelIndex]);
 		GUI.DrawTexture(new Rect(sw * 0.39f, sh * 0.6f, sw * 0.7f, sh * 0.07f), this.ListOfInfoTextures[this.InfoTextureIndex]);
@@ -130,7 +122,7 @@ public class SelectCareerLevelScript : MonoBehaviour
 				{
 					PlayerPrefs.SetInt("ChosenTrack", 0);
 					PlayerPrefs.SetInt("RaceMode", RaceModeType.TimeTrial);
-					PlayerPrefs.SetFloat("CareerGoalTime", (float)51);
+					PlayerPrefs.SetFloat("CareerGoalTime", 51f);
 				}
 				else if (this.ChosenCareerLevelIndex == 1)
 				{
@@ -148,7 +140,7 @@ public class SelectCareerLevelScript : MonoBehaviour
 				{
 					PlayerPrefs.SetInt("ChosenTrack", 1);
 					PlayerPrefs.SetInt("RaceMode", RaceModeType.TimeTrial);
-					PlayerPrefs.SetFloat("CareerGoalTime", (float)85);
+					PlayerPrefs.SetFloat("CareerGoalTime", 85f);
 				}
 				else if (this.ChosenCareerLevelIndex == 4)
 				{
@@ -160,7 +152,7 @@ public class SelectCareerLevelScript : MonoBehaviour
 				{
 					PlayerPrefs.SetInt("ChosenTrack", 2);
 					PlayerPrefs.SetInt("RaceMode", RaceModeType.TimeTrial);
-					PlayerPrefs.SetFloat("CareerGoalTime", (float)81);
+					PlayerPrefs.SetFloat("CareerGoalTime", 81f);
 				}
 				else if (this.ChosenCareerLevelIndex == 6)
 				{
@@ -184,7 +176,7 @@ public class SelectCareerLevelScript : MonoBehaviour
 		if (this.LoadingScreenOn)
 		{
 			GUI.depth = -10;
-			GUI.Box(new Rect((float)((Screen.width - this.TextureLoadingScreen.width) / 2), (float)((Screen.height - this.TextureLoadingScreen.height) / 2), (float)this.TextureLoadingScreen.width, (float)this.TextureLoadingScreen.height), this.TextureLoadingScreen);
+			GUI.Box(new Rect((Screen.width - this.TextureLoadingScreen.width) / 2, (Screen.height - this.TextureLoadingScreen.height) / 2, this.TextureLoadingScreen.width, this.TextureLoadingScreen.height), this.TextureLoadingScreen);
 		}
 		if (!Application.isLoadingLevel)
 		{
@@ -194,22 +186,14 @@ public class SelectCareerLevelScript : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		this.sw = (float)Screen.width;
-		this.sh = (float)Screen.height;
-		float newWidth = this.sw;
+		this.sw = Screen.width;
+		this.sh = Screen.height;
 		Rect pixelInset = this.GUITextureBackgroundImage.pixelInset;
-		float newHeight;
-		Rect heightInset;
-		float assignedWidth;
-		pixelInset.width = (assignedWidth = newWidth);
-		Rect assignedWidthInset;
-		this.GUITextureBackgroundImage.pixelInset = (assignedWidthInset = pixelInset);
-		newHeight = this.sh;
-		heightInset = this.GUITextureBackgroundImage.pixelInset;
-		float assignedHeight;
-		heightInset.height = (assignedHeight = newHeight);
-		Rect assignedHeightInset;
-		this.GUITextureBackgroundImage.pixelInset = (assignedHeightInset = heightInset);
+		pixelInset.width = this.sw;
+		this.GUITextureBackgroundImage.pixelInset = pixelInset;
+		Rect heightInset = this.GUITextureBackgroundImage.pixelInset;
+		heightInset.height = this.sh;
+		this.GUITextureBackgroundImage.pixelInset = heightInset;
 		this.CareerLevelIndexMax = this.ListOfCareerLevelInfoTextures.Count - 1;
 		PlayerPrefs.SetInt("CareerLevelIndexMax", this.CareerLevelIndexMax);
 		this.CareerLevelIndex = PlayerPrefs.GetInt("CareerLevelIndex", 0);
@@ -238,9 +222,5 @@ public class SelectCareerLevelScript : MonoBehaviour
 		{
 			this.ChosenCareerLevelIndex++;
 		}
-	}
-
-	public virtual void Main()
-	{
 	}
 }

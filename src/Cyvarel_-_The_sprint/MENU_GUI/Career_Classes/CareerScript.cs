@@ -83,24 +83,24 @@ public class CareerScript : MonoBehaviour{
 
 		// Money
 		GUI.DrawTexture(new Rect(sw*0.7f,sh*(0.11f),sw*0.32f,sh*0.07f),TextureMoney);
-		for(int i = 0; i< (int)NumberOfDigitsInMoneyNow; i++)
-			GUI.DrawTexture(new Rect(sw*(0.8f+i*0.014f),sh*(0.115f),sw*0.030f,sh*0.060f),ListOfNumberTextures[(int)ArrayOfDigitsInMoneyNow[i]]);
+		for(int i = 0; i< NumberOfDigitsInMoneyNow; i++)
+			GUI.DrawTexture(new Rect(sw*(0.8f+i*0.014f),sh*(0.115f),sw*0.030f,sh*0.060f),ListOfNumberTextures[ArrayOfDigitsInMoneyNow[i]]);
 
 
 		GUI.DrawTexture(new Rect(sw*0.06f,sh*(0.15f),sw*0.30f,sh*0.50f),CareerInfoBoardTexture);
-		GUI.DrawTexture(new Rect(sw*0.385f,sh*(0.7f),sw*0.32f,sh*0.07f),ListOfCarPriceTextures[(int)ChosenCarIndex]);
+		GUI.DrawTexture(new Rect(sw*0.385f,sh*(0.7f),sw*0.32f,sh*0.07f),ListOfCarPriceTextures[ChosenCarIndex]);
 		///////////////////////////////////////
 		// Info textures
 		///////////////////////////////////////
-		GUI.DrawTexture(new Rect(sw*0.391f,sh*(0.6f),sw*0.70f,sh*0.07f),ListOfInfoTextures[(int)InfoTextureIndex]);
+		GUI.DrawTexture(new Rect(sw*0.391f,sh*(0.6f),sw*0.70f,sh*0.07f),ListOfInfoTextures[InfoTextureIndex]);
 
-		float CareerInfo_ButtonLock_Scale = 0.16f;
-		float CareerInfo_ButtonLock_Scale_w = 0.25f;
+		float CareerInfo_Button_Scale_h = 0.16f;
+		float CareerInfo_Button_Scale_w = 0.25f;
 		/// Lock
-		GUI.DrawTexture(new Rect(sw*0.615f, sh*0.2f, sw*0.05f, sh*0.085f),ListOfLockTextures[(int)ArrayOfInfoAboutCarLocked[ChosenCarIndex]]);
+		GUI.DrawTexture(new Rect(sw*0.615f, sh*0.2f, sw*0.05f, sh*0.085f),ListOfLockTextures[ArrayOfInfoAboutCarLocked[ChosenCarIndex]]);
 
 		// Button Select Track
-		if( GUI.Button(new Rect(sw*(0.05f),sh*(0.53f),sw*(CareerInfo_ButtonLock_Scale_w),sh*(CareerInfo_ButtonLock_Scale)),"", StyleButtonContinue))
+		if( GUI.Button(new Rect(sw*(0.05f),sh*(0.53f),sw*(CareerInfo_Button_Scale_w),sh*(CareerInfo_Button_Scale_h)),"", StyleButtonContinue))
 		{
 			if(PlayerPrefs.GetInt("SFX",1)!=0)
 				if(!ClickSoundAudioSource.isPlaying)
@@ -117,7 +117,7 @@ public class CareerScript : MonoBehaviour{
 			}
 		}
 		// Button Back to RaceTypeSection
-		if( GUI.Button(new Rect(sw*(0.05f),sh*(0.66f),sw*(CareerInfo_ButtonLock_Scale_w),sh*(CareerInfo_ButtonLock_Scale)),"", StyleButtonBack))
+		if( GUI.Button(new Rect(sw*(0.05f),sh*(0.66f),sw*(CareerInfo_Button_Scale_w),sh*(CareerInfo_Button_Scale_h)),"", StyleButtonBack))
 		{
 			if(PlayerPrefs.GetInt("SFX",1)!=0)
 				if(!ClickSoundAudioSource.isPlaying)
@@ -150,11 +150,11 @@ public class CareerScript : MonoBehaviour{
 			ShowNextCarObjectOnTheRight();
 		}
 
-		float CareerInfo_UpgradeCarButton_Scale = 0.17f;
-		float CareerInfo_UpgradeCarButton_Scale_w = 0.15f;
+		float CareerInfo_UpgradeCarButton_Scale_w = 0.17f;
+		float CareerInfo_UpgradeCarButton_Scale_h = 0.15f;
 
 		// Upgrade button
-		if( GUI.Button(new Rect(sw*(0.63f),sh*(0.66f),sw*(CareerInfo_UpgradeCarButton_Scale),sh*(CareerInfo_UpgradeCarButton_Scale_w)),"", StyleButtonUpgradeCar))
+		if( GUI.Button(new Rect(sw*(0.63f),sh*(0.66f),sw*(CareerInfo_UpgradeCarButton_Scale_w),sh*(CareerInfo_UpgradeCarButton_Scale_h)),"", StyleButtonUpgradeCar))
 		{
 			if(PlayerPrefs.GetInt("SFX",1)!=0)
 				if(!ClickSoundAudioSource.isPlaying)
@@ -202,7 +202,7 @@ public class CareerScript : MonoBehaviour{
 				// Change the npmber of money digits on screen
 				NumberOfDigitsInMoneyNow =  System.Convert.ToString(money).Length;
 				ArrayOfDigitsInMoneyNow = new int[NumberOfDigitsInMoneyNow];
-				for(int digit = (int)NumberOfDigitsInMoneyNow-1; digit >= 0; digit-- )
+				for(int digit = NumberOfDigitsInMoneyNow-1; digit >= 0; digit-- )
 				{
 					ArrayOfDigitsInMoneyNow[digit] = money%10;
 					money = money/10;
@@ -225,9 +225,6 @@ public class CareerScript : MonoBehaviour{
 
 	public virtual void Awake ()
 	{
-		// Should the music play
-		bool musicPlaying = true;
-
 		// Instantiate Screen.width and Screen.height
 		sw = Screen.width;
 		sh = Screen.height;
@@ -235,7 +232,7 @@ public class CareerScript : MonoBehaviour{
 		// should the music play
 		if( PlayerPrefs.GetInt("MusicOn",1)!= 0 && (JukeboxScript.instance != null) )
 		{
-			if(JukeboxScript.instance.AudioSourceMenuBackgroundMusic.isPlaying == musicPlaying)
+			if(JukeboxScript.instance.AudioSourceMenuBackgroundMusic.isPlaying)
 			{
 				float maxVolume = JukeboxScript.instance.MaxBackgroundMusicVolume;
 				if(JukeboxScript.instance.AudioSourceMenuBackgroundMusic.volume < maxVolume)
@@ -287,7 +284,7 @@ public class CareerScript : MonoBehaviour{
 		/// Init array of digits of money
 		ArrayOfDigitsInMoneyNow = new int[NumberOfDigitsInMoneyNow];
 
-		for(int digit = (int)NumberOfDigitsInMoneyNow-1; digit >= 0; digit-- )
+		for(int digit = NumberOfDigitsInMoneyNow-1; digit >= 0; digit-- )
 		{
 			ArrayOfDigitsInMoneyNow[digit] = money%10;
 			money = money/10;
@@ -297,12 +294,11 @@ public class CareerScript : MonoBehaviour{
 	
 	public virtual void  ShowNextCarObjectOnTheLeft (){
 		
-		bool objectTrue = true;
 		/// Find the index of the active object
 		int activeIndex = 0;
 		for(int i = 0; i< ArrayOfCars.Length; i++)
 		{
-			if(ArrayOfCars[i].activeInHierarchy == objectTrue)
+			if(ArrayOfCars[i].activeInHierarchy)
 			{
 				activeIndex = i;
 				// Turn off the current active car
@@ -327,12 +323,11 @@ public class CareerScript : MonoBehaviour{
 	
 	public virtual void  ShowNextCarObjectOnTheRight (){
 		
-		bool objectTrue = true;
 		// Find the index of the active object
 		int activeIndex = 0;
 		for(int i = 0; i< ArrayOfCars.Length; i++)
 		{
-			if(ArrayOfCars[i].activeInHierarchy == objectTrue)
+			if(ArrayOfCars[i].activeInHierarchy)
 			{
 				activeIndex = i;
 				// Turn off the current active car
