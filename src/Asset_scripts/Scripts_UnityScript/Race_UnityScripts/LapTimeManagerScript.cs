@@ -143,13 +143,13 @@ public class LapTimeManagerScript : MonoBehaviour
 	public GameObject ChosenCarGhostObject;
 	
 	public  GUIText ApuTeksti;
-	public void OnEnable() => Screen.sleepTimeout = (int) -1;
-	public void OnDisable() => Screen.sleepTimeout = (int) -2;
+	public void OnEnable() => Screen.sleepTimeout = SleepTimeout.NeverSleep;
+	public void OnDisable() => Screen.sleepTimeout = SleepTimeout.SystemSetting;
 	public void Awake()
 	{
 		AdMobAndroid.hideBanner(true);
 		AdMobAndroid.requestInterstital(MainScript.IdInterstitial);
-		Application.targetFrameRate = (int) 36;
+		Application.targetFrameRate = 36;
 		ScriptForCamera = ((CameraScript) GameObject.Find("Main Camera").GetComponent(typeof(CameraScript)));
 		TouchInput = ((TouchInputScript) GameObject.Find("TouchInput").GetComponent(typeof(TouchInputScript)));
 		RaceFinishedForPlayer = false;
@@ -159,53 +159,53 @@ public class LapTimeManagerScript : MonoBehaviour
 		CarDestroyed = false;
 		ChosenTrackNumber = 0;
 		ChosenCarNumber = 0;
-		RaceTimeForCar = (int) 0;
-		SecondsToWaitAfterRaceFinished = (int) 6;
+		RaceTimeForCar = 0;
+		SecondsToWaitAfterRaceFinished = 6;
 		Time.timeScale = 1f;
-		ChosenTrackNumber = PlayerPrefs.GetInt("ChosenTrack", (int) 0);
-		ChosenCarNumber = PlayerPrefs.GetInt("ChosenCar", (int) 0);
+		ChosenTrackNumber = PlayerPrefs.GetInt("ChosenTrack", 0);
+		ChosenCarNumber = PlayerPrefs.GetInt("ChosenCar", 0);
 		ChosenCarObject = ArrayOfPlayerCarGameObjects[ChosenCarNumber];
-		ChosenCarObject.SetActive((bool) true);
+		ChosenCarObject.SetActive(true);
 		ChosenCarGhostObject = ArrayOfCarGhostGameObjects[ChosenCarNumber];
-		ChosenCarGhostObject.SetActive((bool) true);
+		ChosenCarGhostObject.SetActive(true);
 		ScriptForCamera.Target = ChosenCarObject.transform;
 		ScriptForCar = ((CarScript) ChosenCarObject.GetComponent("CarScript"));
-		ScriptForCar.DamageMax = (int) 100;
-		ScriptForCar.DamageDustLimit = (int) 20;
-		ScriptForCar.FrontWheelsDestroyLimit = (int) 30;
-		ScriptForCar.RearWheelsDestroyLimit = (int) 30;
+		ScriptForCar.DamageMax = 100;
+		ScriptForCar.DamageDustLimit = 20;
+		ScriptForCar.FrontWheelsDestroyLimit = 30;
+		ScriptForCar.RearWheelsDestroyLimit = 30;
 		InitListOfNumberTextures();
 		InitializeRaceTimeDigits();
 		InitializeHealthDigits();
 		InitializeOtherGUITextures();
 		ScaleGUITextures();
-		GUITextureHolderRaceTimeDigitsGameObject.gameObject.SetActive((bool) true);
+		GUITextureHolderRaceTimeDigitsGameObject.gameObject.SetActive(true);
 		SetRaceTimeDigitGUITexturesPosition();
-		ListOfRMinutes[(int) 0].gameObject.SetActive((bool) true);
-		ListOfRTensOfSeconds[(int) 0].gameObject.SetActive((bool) true);
-		ListOfROnesOfSeconds[(int) 0].gameObject.SetActive((bool) true);
-		ListOfROneTenthOfSeconds[(int) 0].gameObject.SetActive((bool) true);
-		RPreviousActiveMinutesGameObject = ListOfRMinutes[(int) 0].gameObject;
-		RPreviousActiveTensOfSecondsGameObject = ListOfRTensOfSeconds[(int) 0].gameObject;
-		RPreviousActiveOnesOfSecondsGameObject = ListOfROnesOfSeconds[(int) 0].gameObject;
-		RPreviousActiveOneTenthOfSecondsGameObject = ListOfROneTenthOfSeconds[(int) 0].gameObject;
-		GUITextureHolderHealthDigitsGameObject.gameObject.SetActive((bool) true);
-		GUITextureHolderHealthLabel.gameObject.SetActive((bool) true);
+		ListOfRMinutes[0].gameObject.SetActive(true);
+		ListOfRTensOfSeconds[0].gameObject.SetActive(true);
+		ListOfROnesOfSeconds[0].gameObject.SetActive(true);
+		ListOfROneTenthOfSeconds[0].gameObject.SetActive(true);
+		RPreviousActiveMinutesGameObject = ListOfRMinutes[0].gameObject;
+		RPreviousActiveTensOfSecondsGameObject = ListOfRTensOfSeconds[0].gameObject;
+		RPreviousActiveOnesOfSecondsGameObject = ListOfROnesOfSeconds[0].gameObject;
+		RPreviousActiveOneTenthOfSecondsGameObject = ListOfROneTenthOfSeconds[0].gameObject;
+		GUITextureHolderHealthDigitsGameObject.gameObject.SetActive(true);
+		GUITextureHolderHealthLabel.gameObject.SetActive(true);
 		SetHealthDigitGUITexturesPosition();
-		GUITextureHolderHundreds.gameObject.SetActive((bool) true);
-		ListOfTens[(int) 0].gameObject.SetActive((bool) true);
-		ListOfOnes[(int) 0].gameObject.SetActive((bool) true);
-		GUITextureHolderPercent.gameObject.SetActive((bool) true);
+		GUITextureHolderHundreds.gameObject.SetActive(true);
+		ListOfTens[0].gameObject.SetActive(true);
+		ListOfOnes[0].gameObject.SetActive(true);
+		GUITextureHolderPercent.gameObject.SetActive(true);
 		PreviousActiveHundredsGameObject = GUITextureHolderHundreds.gameObject;
-		PreviousActiveTensGameObject = ListOfTens[(int) 0].gameObject;
-		PreviousActiveOnesGameObject = ListOfOnes[(int) 0].gameObject;
+		PreviousActiveTensGameObject = ListOfTens[0].gameObject;
+		PreviousActiveOnesGameObject = ListOfOnes[0].gameObject;
 	}
 	
 	public void Update()
 	{
-		if (RaceFinishedForPlayer == (bool) false)
+		if (RaceFinishedForPlayer == false)
 		{
-			if (PlayBackgroundMusic == true && PlayerPrefs.GetInt("MusicOn", (int) 1) != (int) 0 && AudiosSourceRaceBackgroundMusic != null && AudiosSourceRaceBackgroundMusic.isPlaying == (bool) false)
+			if (PlayBackgroundMusic == true && PlayerPrefs.GetInt("MusicOn", 1) != 0 && AudiosSourceRaceBackgroundMusic != null && AudiosSourceRaceBackgroundMusic.isPlaying == false)
 			{
 				AudiosSourceRaceBackgroundMusic.Play();
 				StartCoroutine_Auto(FadeBackgroundMusicIn());
@@ -220,7 +220,7 @@ public class LapTimeManagerScript : MonoBehaviour
 		{
 			UpdateHealthDigits();
 			Time.timeScale = Mathf.Lerp(Time.timeScale, 0.8f, Time.deltaTime);
-			if (LoadResultsSceneCalled == (bool) false)
+			if (LoadResultsSceneCalled == false)
 			{
 				LoadResultsSceneCalled = true;
 				StartCoroutine_Auto(LoadResultsScene());
@@ -234,32 +234,32 @@ public class LapTimeManagerScript : MonoBehaviour
 		int CurrentHundreds = ScriptForCar.HealthCurrent / 100;
 		int CurrentTens = ScriptForCar.HealthCurrent / 10;
 		int CurrentOnes = ScriptForCar.HealthCurrent - CurrentTens * 10;
-		if (ScriptForCar.HealthCurrent == (int) 100)
+		if (ScriptForCar.HealthCurrent == 100)
 		{
-			GUITextureHolderHundreds.gameObject.SetActive((bool) true);
-			ListOfTens[(int) 0].gameObject.SetActive((bool) true);
-			ListOfOnes[(int) 0].gameObject.SetActive((bool) true);
+			GUITextureHolderHundreds.gameObject.SetActive(true);
+			ListOfTens[0].gameObject.SetActive(true);
+			ListOfOnes[0].gameObject.SetActive(true);
 		}
-		else if (ScriptForCar.HealthCurrent < (int) 100)
+		else if (ScriptForCar.HealthCurrent < 100)
 		{
-			GUITextureHolderHundreds.gameObject.SetActive((bool) false);
+			GUITextureHolderHundreds.gameObject.SetActive(false);
 			if (CurrentTens != PreviousTens)
 			{
-				PreviousActiveTensGameObject.SetActive((bool) false);
-				ListOfTens[CurrentTens].gameObject.SetActive((bool) true);
+				PreviousActiveTensGameObject.SetActive(false);
+				ListOfTens[CurrentTens].gameObject.SetActive(true);
 				PreviousActiveTensGameObject = ListOfTens[CurrentTens].gameObject;
 				PreviousTens = CurrentTens;
 			}
 			if (CurrentOnes != PreviousOnes)
 			{
-				PreviousActiveOnesGameObject.SetActive((bool) false);
-				ListOfOnes[CurrentOnes].gameObject.SetActive((bool) true);
+				PreviousActiveOnesGameObject.SetActive(false);
+				ListOfOnes[CurrentOnes].gameObject.SetActive(true);
 				PreviousActiveOnesGameObject = ListOfOnes[CurrentOnes].gameObject;
 				PreviousOnes = CurrentOnes;
 			}
-			if (CurrentTens == (int) 0)
+			if (CurrentTens == 0)
 			{
-				ListOfTens[CurrentTens].gameObject.SetActive((bool) false);
+				ListOfTens[CurrentTens].gameObject.SetActive(false);
 			}
 		}
 	}
@@ -275,29 +275,29 @@ public class LapTimeManagerScript : MonoBehaviour
 		ROneTenthOfSeconds %= 10;
 		if (RMinutes != RPreviousMinutes)
 		{
-			RPreviousActiveMinutesGameObject.SetActive((bool) false);
-			ListOfRMinutes[RMinutes].gameObject.SetActive((bool) true);
+			RPreviousActiveMinutesGameObject.SetActive(false);
+			ListOfRMinutes[RMinutes].gameObject.SetActive(true);
 			RPreviousActiveMinutesGameObject = ListOfRMinutes[RMinutes].gameObject;
 			RPreviousMinutes = RMinutes;
 		}
 		if (RTensOfSeconds != RPreviousTensOfSeconds)
 		{
-			RPreviousActiveTensOfSecondsGameObject.SetActive((bool) false);
-			ListOfRTensOfSeconds[RTensOfSeconds].gameObject.SetActive((bool) true);
+			RPreviousActiveTensOfSecondsGameObject.SetActive(false);
+			ListOfRTensOfSeconds[RTensOfSeconds].gameObject.SetActive(true);
 			RPreviousActiveTensOfSecondsGameObject = ListOfRTensOfSeconds[RTensOfSeconds].gameObject;
 			RPreviousTensOfSeconds = RTensOfSeconds;
 		}
 		if (ROnesOfSeconds != RPreviousOnesOfSeconds)
 		{
-			RPreviousActiveOnesOfSecondsGameObject.SetActive((bool) false);
-			ListOfROnesOfSeconds[ROnesOfSeconds].gameObject.SetActive((bool) true);
+			RPreviousActiveOnesOfSecondsGameObject.SetActive(false);
+			ListOfROnesOfSeconds[ROnesOfSeconds].gameObject.SetActive(true);
 			RPreviousActiveOnesOfSecondsGameObject = ListOfROnesOfSeconds[ROnesOfSeconds].gameObject;
 			RPreviousOnesOfSeconds = ROnesOfSeconds;
 		}
 		if (ROneTenthOfSeconds != RPreviousOneTenthOfSeconds)
 		{
-			RPreviousActiveOneTenthOfSecondsGameObject.SetActive((bool) false);
-			ListOfROneTenthOfSeconds[ROneTenthOfSeconds].gameObject.SetActive((bool) true);
+			RPreviousActiveOneTenthOfSecondsGameObject.SetActive(false);
+			ListOfROneTenthOfSeconds[ROneTenthOfSeconds].gameObject.SetActive(true);
 			RPreviousActiveOneTenthOfSecondsGameObject = ListOfROneTenthOfSeconds[ROneTenthOfSeconds].gameObject;
 			RPreviousOneTenthOfSeconds = ROneTenthOfSeconds;
 		}
@@ -305,9 +305,9 @@ public class LapTimeManagerScript : MonoBehaviour
 	
 	public virtual IEnumerator FadeBackgroundMusicIn()
 	{
-		float maxVolume = (float) 0.2;
+		float maxVolume = 0.2f;
 		float fadeSpeed = 0.001f;
-		float i = (int) 0;
+		float i = 0;
 		while (AudiosSourceRaceBackgroundMusic.volume < maxVolume)
 		{
 			AudiosSourceRaceBackgroundMusic.volume = i;
@@ -318,26 +318,26 @@ public class LapTimeManagerScript : MonoBehaviour
 	
 	public virtual IEnumerator LoadResultsScene()
 	{
-		yield return new WaitForSeconds((float) SecondsToWaitAfterRaceFinished);
+		yield return new WaitForSeconds(SecondsToWaitAfterRaceFinished);
 		AdMobAndroid.displayInterstital();
 		Application.LoadLevel("Results");
 	}
 	
 	public virtual IEnumerator LoadRaceOverTexture()
 	{
-		yield return new WaitForSeconds((float) 2);
-		GUITextureHolderGameOverLabel.gameObject.SetActive((bool) true);
+		yield return new WaitForSeconds(2);
+		GUITextureHolderGameOverLabel.gameObject.SetActive(true);
 	}
 	
 	public virtual void RandomizeBuiltinIntArray(int[] arr)
 	{
 		int iterate = arr.Length - 1;
-		while (iterate > (int) 0)
+		while (iterate > 0)
 		{
 			int index = UnityEngine.Random.Range(0, iterate + 1);
-			int index2 = arr[iterate];
+			int swapValue = arr[iterate];
 			arr[iterate] = arr[index];
-			arr[index] = index2;
+			arr[index] = swapValue;
 			iterate--;
 		}
 	}
@@ -345,20 +345,20 @@ public class LapTimeManagerScript : MonoBehaviour
 	public virtual void RandomizeBuiltinFloatArray(float[] arr)
 	{
 		int iterate = arr.Length - 1;
-		while (iterate > (int) 0)
+		while (iterate > 0)
 		{
 			int index = UnityEngine.Random.Range(0, iterate + 1);
-			float index2 = arr[iterate];
+			float swapValue = arr[iterate];
 			arr[iterate] = arr[index];
-			arr[index] = index2;
+			arr[index] = swapValue;
 			iterate--;
 		}
 	}
 	
 	public virtual void InitListOfNumberTextures()
 	{
-		int iterate = (int) 0;
-		while (iterate < (int) 10)
+		int iterate = 0;
+		while (iterate < 10)
 		{
 			ListOfNumberTextures.Add((Texture2D) Resources.Load("Numbers/" + iterate.ToString(), typeof(Texture2D)));
 			iterate++;
@@ -381,16 +381,16 @@ public class LapTimeManagerScript : MonoBehaviour
 		ListOfTens.Add((GUITexture) GameObject.Find("GUITextures/HealthDigits/Tens/7").GetComponent(typeof(GUITexture)));
 		ListOfTens.Add((GUITexture) GameObject.Find("GUITextures/HealthDigits/Tens/8").GetComponent(typeof(GUITexture)));
 		ListOfTens.Add((GUITexture) GameObject.Find("GUITextures/HealthDigits/Tens/9").GetComponent(typeof(GUITexture)));
-		ListOfTens[(int) 0].gameObject.SetActive((bool) false);
-		ListOfTens[(int) 1].gameObject.SetActive((bool) false);
-		ListOfTens[(int) 2].gameObject.SetActive((bool) false);
-		ListOfTens[(int) 3].gameObject.SetActive((bool) false);
-		ListOfTens[(int) 4].gameObject.SetActive((bool) false);
-		ListOfTens[(int) 5].gameObject.SetActive((bool) false);
-		ListOfTens[(int) 6].gameObject.SetActive((bool) false);
-		ListOfTens[(int) 7].gameObject.SetActive((bool) false);
-		ListOfTens[(int) 8].gameObject.SetActive((bool) false);
-		ListOfTens[(int) 9].gameObject.SetActive((bool) false);
+		ListOfTens[0].gameObject.SetActive(false);
+		ListOfTens[1].gameObject.SetActive(false);
+		ListOfTens[2].gameObject.SetActive(false);
+		ListOfTens[3].gameObject.SetActive(false);
+		ListOfTens[4].gameObject.SetActive(false);
+		ListOfTens[5].gameObject.SetActive(false);
+		ListOfTens[6].gameObject.SetActive(false);
+		ListOfTens[7].gameObject.SetActive(false);
+		ListOfTens[8].gameObject.SetActive(false);
+		ListOfTens[9].gameObject.SetActive(false);
 		ListOfOnes.Add((GUITexture) GameObject.Find("GUITextures/HealthDigits/Ones/0").GetComponent(typeof(GUITexture)));
 		ListOfOnes.Add((GUITexture) GameObject.Find("GUITextures/HealthDigits/Ones/1").GetComponent(typeof(GUITexture)));
 		ListOfOnes.Add((GUITexture) GameObject.Find("GUITextures/HealthDigits/Ones/2").GetComponent(typeof(GUITexture)));
@@ -401,42 +401,42 @@ public class LapTimeManagerScript : MonoBehaviour
 		ListOfOnes.Add((GUITexture) GameObject.Find("GUITextures/HealthDigits/Ones/7").GetComponent(typeof(GUITexture)));
 		ListOfOnes.Add((GUITexture) GameObject.Find("GUITextures/HealthDigits/Ones/8").GetComponent(typeof(GUITexture)));
 		ListOfOnes.Add((GUITexture) GameObject.Find("GUITextures/HealthDigits/Ones/9").GetComponent(typeof(GUITexture)));
-		ListOfOnes[(int) 0].gameObject.SetActive((bool) false);
-		ListOfOnes[(int) 1].gameObject.SetActive((bool) false);
-		ListOfOnes[(int) 2].gameObject.SetActive((bool) false);
-		ListOfOnes[(int) 3].gameObject.SetActive((bool) false);
-		ListOfOnes[(int) 4].gameObject.SetActive((bool) false);
-		ListOfOnes[(int) 5].gameObject.SetActive((bool) false);
-		ListOfOnes[(int) 6].gameObject.SetActive((bool) false);
-		ListOfOnes[(int) 7].gameObject.SetActive((bool) false);
-		ListOfOnes[(int) 8].gameObject.SetActive((bool) false);
-		ListOfOnes[(int) 9].gameObject.SetActive((bool) false);
-		GUITextureHolderHundreds.guiTexture.texture = (Texture) ((Texture2D) Resources.Load("Numbers/1", typeof(Texture2D)));
-		int iterate = (int) 0;
+		ListOfOnes[0].gameObject.SetActive(false);
+		ListOfOnes[1].gameObject.SetActive(false);
+		ListOfOnes[2].gameObject.SetActive(false);
+		ListOfOnes[3].gameObject.SetActive(false);
+		ListOfOnes[4].gameObject.SetActive(false);
+		ListOfOnes[5].gameObject.SetActive(false);
+		ListOfOnes[6].gameObject.SetActive(false);
+		ListOfOnes[7].gameObject.SetActive(false);
+		ListOfOnes[8].gameObject.SetActive(false);
+		ListOfOnes[9].gameObject.SetActive(false);
+		GUITextureHolderHundreds.guiTexture.texture = (Texture2D) Resources.Load("Numbers/1", typeof(Texture2D));
+		int iterate = 0;
 		{
 			System.Collections.IEnumerator enumerator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(ListOfTens);
 			while (enumerator.MoveNext())
 			{
 				GUITexture GUITextureElement;
 				GUITextureElement = (GUITexture) enumerator.Current;
-				GUITextureElement.guiTexture.texture = (Texture) ListOfNumberTextures[iterate];
+				GUITextureElement.guiTexture.texture = ListOfNumberTextures[iterate];
 				UnityScript.Lang.UnityRuntimeServices.Update(enumerator, GUITextureElement);
 				iterate++;
 			}
 		}
-		iterate = (int) 0;
+		iterate = 0;
 		{
 			System.Collections.IEnumerator enumerator2 = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(ListOfOnes);
 			while (enumerator2.MoveNext())
 			{
 				GUITexture GUITextureElement2;
 				GUITextureElement2 = (GUITexture) enumerator2.Current;
-				GUITextureElement2.guiTexture.texture = (Texture) ListOfNumberTextures[iterate];
+				GUITextureElement2.guiTexture.texture = ListOfNumberTextures[iterate];
 				UnityScript.Lang.UnityRuntimeServices.Update(enumerator2, GUITextureElement2);
 				iterate++;
 			}
 		}
-		GUITextureHolderPercent.guiTexture.texture = (Texture) ((Texture2D) Resources.Load("Numbers/Percent", typeof(Texture2D)));
+		GUITextureHolderPercent.guiTexture.texture = (Texture2D) Resources.Load("Numbers/Percent", typeof(Texture2D));
 	}
 	
 	public virtual void InitializeRaceTimeDigits()
@@ -447,8 +447,8 @@ public class LapTimeManagerScript : MonoBehaviour
 		GUITextureRHolderOnesOfSeconds = ((GUITexture) GameObject.Find("GUITextures/RaceTimeDigits/OnesOfSeconds").GetComponent(typeof(GUITexture)));
 		GUITextureRHolderTensOfSeconds = ((GUITexture) GameObject.Find("GUITextures/RaceTimeDigits/TensOfSeconds").GetComponent(typeof(GUITexture)));
 		GUITextureRHolderOneTenthOfSeconds = ((GUITexture) GameObject.Find("GUITextures/RaceTimeDigits/OneTenthOfSeconds").GetComponent(typeof(GUITexture)));
-		GUITextureRHolderDoublePointFirst.guiTexture.texture = (Texture) ((Texture2D) Resources.Load("Numbers/DoublePoint", typeof(Texture2D)));
-		GUITextureRHolderDoublePointSecond.guiTexture.texture = (Texture) ((Texture2D) Resources.Load("Numbers/DoublePoint", typeof(Texture2D)));
+		GUITextureRHolderDoublePointFirst.guiTexture.texture = (Texture2D) Resources.Load("Numbers/DoublePoint", typeof(Texture2D));
+		GUITextureRHolderDoublePointSecond.guiTexture.texture = (Texture2D) Resources.Load("Numbers/DoublePoint", typeof(Texture2D));
 		ListOfRMinutes.Add((GUITexture) GameObject.Find("GUITextures/RaceTimeDigits/Minutes/0").GetComponent(typeof(GUITexture)));
 		ListOfRMinutes.Add((GUITexture) GameObject.Find("GUITextures/RaceTimeDigits/Minutes/1").GetComponent(typeof(GUITexture)));
 		ListOfRMinutes.Add((GUITexture) GameObject.Find("GUITextures/RaceTimeDigits/Minutes/2").GetComponent(typeof(GUITexture)));
@@ -459,16 +459,16 @@ public class LapTimeManagerScript : MonoBehaviour
 		ListOfRMinutes.Add((GUITexture) GameObject.Find("GUITextures/RaceTimeDigits/Minutes/7").GetComponent(typeof(GUITexture)));
 		ListOfRMinutes.Add((GUITexture) GameObject.Find("GUITextures/RaceTimeDigits/Minutes/8").GetComponent(typeof(GUITexture)));
 		ListOfRMinutes.Add((GUITexture) GameObject.Find("GUITextures/RaceTimeDigits/Minutes/9").GetComponent(typeof(GUITexture)));
-		ListOfRMinutes[(int) 0].gameObject.SetActive((bool) false);
-		ListOfRMinutes[(int) 1].gameObject.SetActive((bool) false);
-		ListOfRMinutes[(int) 2].gameObject.SetActive((bool) false);
-		ListOfRMinutes[(int) 3].gameObject.SetActive((bool) false);
-		ListOfRMinutes[(int) 4].gameObject.SetActive((bool) false);
-		ListOfRMinutes[(int) 5].gameObject.SetActive((bool) false);
-		ListOfRMinutes[(int) 6].gameObject.SetActive((bool) false);
-		ListOfRMinutes[(int) 7].gameObject.SetActive((bool) false);
-		ListOfRMinutes[(int) 8].gameObject.SetActive((bool) false);
-		ListOfRMinutes[(int) 9].gameObject.SetActive((bool) false);
+		ListOfRMinutes[0].gameObject.SetActive(false);
+		ListOfRMinutes[1].gameObject.SetActive(false);
+		ListOfRMinutes[2].gameObject.SetActive(false);
+		ListOfRMinutes[3].gameObject.SetActive(false);
+		ListOfRMinutes[4].gameObject.SetActive(false);
+		ListOfRMinutes[5].gameObject.SetActive(false);
+		ListOfRMinutes[6].gameObject.SetActive(false);
+		ListOfRMinutes[7].gameObject.SetActive(false);
+		ListOfRMinutes[8].gameObject.SetActive(false);
+		ListOfRMinutes[9].gameObject.SetActive(false);
 		ListOfROnesOfSeconds.Add((GUITexture) GameObject.Find("GUITextures/RaceTimeDigits/OnesOfSeconds/0").GetComponent(typeof(GUITexture)));
 		ListOfROnesOfSeconds.Add((GUITexture) GameObject.Find("GUITextures/RaceTimeDigits/OnesOfSeconds/1").GetComponent(typeof(GUITexture)));
 		ListOfROnesOfSeconds.Add((GUITexture) GameObject.Find("GUITextures/RaceTimeDigits/OnesOfSeconds/2").GetComponent(typeof(GUITexture)));
@@ -479,16 +479,16 @@ public class LapTimeManagerScript : MonoBehaviour
 		ListOfROnesOfSeconds.Add((GUITexture) GameObject.Find("GUITextures/RaceTimeDigits/OnesOfSeconds/7").GetComponent(typeof(GUITexture)));
 		ListOfROnesOfSeconds.Add((GUITexture) GameObject.Find("GUITextures/RaceTimeDigits/OnesOfSeconds/8").GetComponent(typeof(GUITexture)));
 		ListOfROnesOfSeconds.Add((GUITexture) GameObject.Find("GUITextures/RaceTimeDigits/OnesOfSeconds/9").GetComponent(typeof(GUITexture)));
-		ListOfROnesOfSeconds[(int) 0].gameObject.SetActive((bool) false);
-		ListOfROnesOfSeconds[(int) 1].gameObject.SetActive((bool) false);
-		ListOfROnesOfSeconds[(int) 2].gameObject.SetActive((bool) false);
-		ListOfROnesOfSeconds[(int) 3].gameObject.SetActive((bool) false);
-		ListOfROnesOfSeconds[(int) 4].gameObject.SetActive((bool) false);
-		ListOfROnesOfSeconds[(int) 5].gameObject.SetActive((bool) false);
-		ListOfROnesOfSeconds[(int) 6].gameObject.SetActive((bool) false);
-		ListOfROnesOfSeconds[(int) 7].gameObject.SetActive((bool) false);
-		ListOfROnesOfSeconds[(int) 8].gameObject.SetActive((bool) false);
-		ListOfROnesOfSeconds[(int) 9].gameObject.SetActive((bool) false);
+		ListOfROnesOfSeconds[0].gameObject.SetActive(false);
+		ListOfROnesOfSeconds[1].gameObject.SetActive(false);
+		ListOfROnesOfSeconds[2].gameObject.SetActive(false);
+		ListOfROnesOfSeconds[3].gameObject.SetActive(false);
+		ListOfROnesOfSeconds[4].gameObject.SetActive(false);
+		ListOfROnesOfSeconds[5].gameObject.SetActive(false);
+		ListOfROnesOfSeconds[6].gameObject.SetActive(false);
+		ListOfROnesOfSeconds[7].gameObject.SetActive(false);
+		ListOfROnesOfSeconds[8].gameObject.SetActive(false);
+		ListOfROnesOfSeconds[9].gameObject.SetActive(false);
 		ListOfROneTenthOfSeconds.Add((GUITexture) GameObject.Find("GUITextures/RaceTimeDigits/OneTenthOfSeconds/0").GetComponent(typeof(GUITexture)));
 		ListOfROneTenthOfSeconds.Add((GUITexture) GameObject.Find("GUITextures/RaceTimeDigits/OneTenthOfSeconds/1").GetComponent(typeof(GUITexture)));
 		ListOfROneTenthOfSeconds.Add((GUITexture) GameObject.Find("GUITextures/RaceTimeDigits/OneTenthOfSeconds/2").GetComponent(typeof(GUITexture)));
@@ -499,72 +499,72 @@ public class LapTimeManagerScript : MonoBehaviour
 		ListOfROneTenthOfSeconds.Add((GUITexture) GameObject.Find("GUITextures/RaceTimeDigits/OneTenthOfSeconds/7").GetComponent(typeof(GUITexture)));
 		ListOfROneTenthOfSeconds.Add((GUITexture) GameObject.Find("GUITextures/RaceTimeDigits/OneTenthOfSeconds/8").GetComponent(typeof(GUITexture)));
 		ListOfROneTenthOfSeconds.Add((GUITexture) GameObject.Find("GUITextures/RaceTimeDigits/OneTenthOfSeconds/9").GetComponent(typeof(GUITexture)));
-		ListOfROneTenthOfSeconds[(int) 0].gameObject.SetActive((bool) false);
-		ListOfROneTenthOfSeconds[(int) 1].gameObject.SetActive((bool) false);
-		ListOfROneTenthOfSeconds[(int) 2].gameObject.SetActive((bool) false);
-		ListOfROneTenthOfSeconds[(int) 3].gameObject.SetActive((bool) false);
-		ListOfROneTenthOfSeconds[(int) 4].gameObject.SetActive((bool) false);
-		ListOfROneTenthOfSeconds[(int) 5].gameObject.SetActive((bool) false);
-		ListOfROneTenthOfSeconds[(int) 6].gameObject.SetActive((bool) false);
-		ListOfROneTenthOfSeconds[(int) 7].gameObject.SetActive((bool) false);
-		ListOfROneTenthOfSeconds[(int) 8].gameObject.SetActive((bool) false);
-		ListOfROneTenthOfSeconds[(int) 9].gameObject.SetActive((bool) false);
+		ListOfROneTenthOfSeconds[0].gameObject.SetActive(false);
+		ListOfROneTenthOfSeconds[1].gameObject.SetActive(false);
+		ListOfROneTenthOfSeconds[2].gameObject.SetActive(false);
+		ListOfROneTenthOfSeconds[3].gameObject.SetActive(false);
+		ListOfROneTenthOfSeconds[4].gameObject.SetActive(false);
+		ListOfROneTenthOfSeconds[5].gameObject.SetActive(false);
+		ListOfROneTenthOfSeconds[6].gameObject.SetActive(false);
+		ListOfROneTenthOfSeconds[7].gameObject.SetActive(false);
+		ListOfROneTenthOfSeconds[8].gameObject.SetActive(false);
+		ListOfROneTenthOfSeconds[9].gameObject.SetActive(false);
 		ListOfRTensOfSeconds.Add((GUITexture) GameObject.Find("GUITextures/RaceTimeDigits/TensOfSeconds/0").GetComponent(typeof(GUITexture)));
 		ListOfRTensOfSeconds.Add((GUITexture) GameObject.Find("GUITextures/RaceTimeDigits/TensOfSeconds/1").GetComponent(typeof(GUITexture)));
 		ListOfRTensOfSeconds.Add((GUITexture) GameObject.Find("GUITextures/RaceTimeDigits/TensOfSeconds/2").GetComponent(typeof(GUITexture)));
 		ListOfRTensOfSeconds.Add((GUITexture) GameObject.Find("GUITextures/RaceTimeDigits/TensOfSeconds/3").GetComponent(typeof(GUITexture)));
 		ListOfRTensOfSeconds.Add((GUITexture) GameObject.Find("GUITextures/RaceTimeDigits/TensOfSeconds/4").GetComponent(typeof(GUITexture)));
 		ListOfRTensOfSeconds.Add((GUITexture) GameObject.Find("GUITextures/RaceTimeDigits/TensOfSeconds/5").GetComponent(typeof(GUITexture)));
-		ListOfRTensOfSeconds[(int) 0].gameObject.SetActive((bool) false);
-		ListOfRTensOfSeconds[(int) 1].gameObject.SetActive((bool) false);
-		ListOfRTensOfSeconds[(int) 2].gameObject.SetActive((bool) false);
-		ListOfRTensOfSeconds[(int) 3].gameObject.SetActive((bool) false);
-		ListOfRTensOfSeconds[(int) 4].gameObject.SetActive((bool) false);
-		ListOfRTensOfSeconds[(int) 5].gameObject.SetActive((bool) false);
-		int iterate = (int) 0;
+		ListOfRTensOfSeconds[0].gameObject.SetActive(false);
+		ListOfRTensOfSeconds[1].gameObject.SetActive(false);
+		ListOfRTensOfSeconds[2].gameObject.SetActive(false);
+		ListOfRTensOfSeconds[3].gameObject.SetActive(false);
+		ListOfRTensOfSeconds[4].gameObject.SetActive(false);
+		ListOfRTensOfSeconds[5].gameObject.SetActive(false);
+		int iterate = 0;
 		{
 			System.Collections.IEnumerator enumerator3 = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(ListOfRMinutes);
 			while (enumerator3.MoveNext())
 			{
 				GUITexture GUITextureElement3;
 				GUITextureElement3 = (GUITexture) enumerator3.Current;
-				GUITextureElement3.guiTexture.texture = (Texture) ListOfNumberTextures[iterate];
+				GUITextureElement3.guiTexture.texture = ListOfNumberTextures[iterate];
 				UnityScript.Lang.UnityRuntimeServices.Update(enumerator3, GUITextureElement3);
 				iterate++;
 			}
 		}
-		iterate = (int) 0;
+		iterate = 0;
 		{
 			System.Collections.IEnumerator enumerator4 = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(ListOfROnesOfSeconds);
 			while (enumerator4.MoveNext())
 			{
 				GUITexture GUITextureElement4;
 				GUITextureElement4 = (GUITexture) enumerator4.Current;
-				GUITextureElement4.guiTexture.texture = (Texture) ListOfNumberTextures[iterate];
+				GUITextureElement4.guiTexture.texture = ListOfNumberTextures[iterate];
 				UnityScript.Lang.UnityRuntimeServices.Update(enumerator4, GUITextureElement4);
 				iterate++;
 			}
 		}
-		iterate = (int) 0;
+		iterate = 0;
 		{
 			System.Collections.IEnumerator enumerator5 = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(ListOfROneTenthOfSeconds);
 			while (enumerator5.MoveNext())
 			{
 				GUITexture GUITextureElement5;
 				GUITextureElement5 = (GUITexture) enumerator5.Current;
-				GUITextureElement5.guiTexture.texture = (Texture) ListOfNumberTextures[iterate];
+				GUITextureElement5.guiTexture.texture = ListOfNumberTextures[iterate];
 				UnityScript.Lang.UnityRuntimeServices.Update(enumerator5, GUITextureElement5);
 				iterate++;
 			}
 		}
-		iterate = (int) 0;
+		iterate = 0;
 		{
 			System.Collections.IEnumerator enumerator6 = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(ListOfRTensOfSeconds);
 			while (enumerator6.MoveNext())
 			{
 				GUITexture GUITextureElement6;
 				GUITextureElement6 = (GUITexture) enumerator6.Current;
-				GUITextureElement6.guiTexture.texture = (Texture) ListOfNumberTextures[iterate];
+				GUITextureElement6.guiTexture.texture = ListOfNumberTextures[iterate];
 				UnityScript.Lang.UnityRuntimeServices.Update(enumerator6, GUITextureElement6);
 				iterate++;
 			}
@@ -577,7 +577,7 @@ public class LapTimeManagerScript : MonoBehaviour
 		GUITextureHolderHealthDigitsGameObject = GameObject.Find("HealthDigits").gameObject;
 		GUITextureHolderGameOverLabel = ((GUITexture) GameObject.Find("LabelGameOver").GetComponent(typeof(GUITexture)));
 		GUITextureHolderGameOverLabel.guiTexture.texture = (Texture) Resources.Load("GameOver");
-		GUITextureHolderGameOverLabel.gameObject.SetActive((bool) false);
+		GUITextureHolderGameOverLabel.gameObject.SetActive(false);
 		GUITextureHolderHealthLabel = ((GUITexture) GameObject.Find("LabelHealth").GetComponent(typeof(GUITexture)));
 		GUITextureHolderHealthLabel.guiTexture.texture = (Texture) Resources.Load("TextureHealth");
 		GUITextureHolderTargetTimeLabel = ((GUITexture) GameObject.Find("LabelTargetTime").GetComponent(typeof(GUITexture)));
@@ -588,7 +588,7 @@ public class LapTimeManagerScript : MonoBehaviour
 	
 	public virtual void ScaleGUITextures()
 	{
-		float wantedWidth = (float) 800;
+		float wantedWidth = 800;
 		float scalingWidth = Screen.width / wantedWidth;
 		GUITexture GUITextureElement;
 		System.Collections.IEnumerator enumerator;
@@ -678,13 +678,13 @@ public class LapTimeManagerScript : MonoBehaviour
 	{
 		float posLeft = default(float);
 		float posDown = default(float);
-		float TextureWidthPixels = ListOfRMinutes[(int) 0].pixelInset.width;
-		float TextureHeightPixels = ListOfRMinutes[(int) 0].pixelInset.height;
+		float TextureWidthPixels = ListOfRMinutes[0].pixelInset.width;
+		float TextureHeightPixels = ListOfRMinutes[0].pixelInset.height;
 		float TextureWidthPercent = TextureWidthPixels / Screen.width;
 		float TextureHeightPercent = TextureHeightPixels / Screen.height;
 		posLeft = 0.36f;
 		posDown = 0.02f;
-		float startPoint = (float) 0 + posLeft + 0.14f;
+		float startPoint = posLeft + 0.14f;
 		Vector3 _Vector = GUITextureHolderHundreds.transform.position;
 		float _y;
 		Vector3 _CachedVector;
@@ -714,7 +714,7 @@ public class LapTimeManagerScript : MonoBehaviour
 		_CachedVector2 = GUITextureHolderTens.transform.position;
 		_CachedVector2.y = _y2;
 		GUITextureHolderTens.transform.position = _CachedVector2;
-		_x2 = GUITextureHolderTens.transform.position.x + TextureWidthPercent - (float) 0.019;
+		_x2 = GUITextureHolderTens.transform.position.x + TextureWidthPercent - 0.019f;
 		_Vector3 = GUITextureHolderOnes.transform.position;
 		_Vector3.x = _x2;
 		GUITextureHolderOnes.transform.position = _Vector3;
@@ -722,7 +722,7 @@ public class LapTimeManagerScript : MonoBehaviour
 		_CachedVector3 = GUITextureHolderOnes.transform.position;
 		_CachedVector3.y = _y3;
 		GUITextureHolderOnes.transform.position = _CachedVector3;
-		_x3 = GUITextureHolderOnes.transform.position.x + TextureWidthPercent - (float) 0.012;
+		_x3 = GUITextureHolderOnes.transform.position.x + TextureWidthPercent - 0.012f;
 		_Vector4 = GUITextureHolderPercent.transform.position;
 		_Vector4.x = _x3;
 		GUITextureHolderPercent.transform.position = _Vector4;
@@ -736,13 +736,13 @@ public class LapTimeManagerScript : MonoBehaviour
 	{
 		float posLeft = default(float);
 		float posDown = default(float);
-		float TextureWidthPixels = ListOfRMinutes[(int) 0].pixelInset.width;
-		float TextureHeightPixels = ListOfRMinutes[(int) 0].pixelInset.height;
+		float TextureWidthPixels = ListOfRMinutes[0].pixelInset.width;
+		float TextureHeightPixels = ListOfRMinutes[0].pixelInset.height;
 		float TextureWidthPercent = TextureWidthPixels / Screen.width;
 		float TextureHeightPercent = TextureHeightPixels / Screen.height;
 		posLeft = 0.3f;
 		posDown = 0.93f;
-		float startPoint = (float) 0 + posLeft + 0.14f;
+		float startPoint = posLeft + 0.14f;
 		Vector3 _Vector = GUITextureRHolderMinutes.transform.position;
 		float _x;
 		Vector3 _CachedVector;
@@ -813,8 +813,4 @@ public class LapTimeManagerScript : MonoBehaviour
 		_CachedVector6.y = _y6;
 		GUITextureRHolderOneTenthOfSeconds.transform.position = _CachedVector6;
 	}
-	
-	public virtual void Main()
-	{
 	}
-}
