@@ -156,7 +156,7 @@ public class TouchInputScript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		if (UnityEngine.Application.platform == RuntimePlatform.Android)
+		if (Application.platform == RuntimePlatform.Android)
 		{
 			BrakePedalTouched = false;
 			GasPedalTouched = false;

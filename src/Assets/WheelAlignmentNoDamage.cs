@@ -65,7 +65,7 @@ public class WheelAlignmentNoDamage : MonoBehaviour
 		{
 			RotationValue += CorrespondingCollider.rpm * 6 * Time.deltaTime;
 
-			transform.rotation = CorrespondingCollider.transform.rotation * Quaternion.Euler(RotationValue, CorrespondingCollider.steerAngle + 0, 0);
+			transform.rotation = CorrespondingCollider.transform.rotation * Quaternion.Euler(RotationValue, CorrespondingCollider.steerAngle, 0);
 		}
 		// \VisibleWheelRotationAndSteering
 

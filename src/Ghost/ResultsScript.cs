@@ -33,11 +33,11 @@ public class ResultsScript : MonoBehaviour
 	private int OnesOfSeconds  = 0;
 	private int OneTenthOfSeconds  = 0;
    private float TargetTimeFloat;
-	private int Minutes2  = 0;
-	private int Seconds2  = 0;
-	private int TensOfSeconds2  = 0;
-	private int OnesOfSeconds2  = 0;
-	private int OneTenthOfSeconds2  = 0;
+	private int TargetMinutes  = 0;
+	private int TargetSeconds  = 0;
+	private int TargetTensOfSeconds  = 0;
+	private int TargetOnesOfSeconds  = 0;
+	private int TargetOneTenthOfSeconds  = 0;
    
    public int MoneyEarned = 0;
    public int NumberOfDigitsInMoneyEarned = 0;
@@ -85,12 +85,12 @@ public class ResultsScript : MonoBehaviour
       GUI.DrawTexture(new Rect(sw*0.55f,sh*myRankingStarsTextureYOffset,sw*0.14f,sh*0.07f), ListOfRankingStarsTextures[NumberOfStars]); //DrawTexture needs texture to show
 
       GUI.DrawTexture(new Rect(sw*myXOffset,sh*myTargetTextYOffset,sw*myTextureWidth,sh*myTextureHeight), TextureTargetTime); //DrawTexture needs texture to show
-      GUI.DrawTexture(new Rect(sw*0.55f,sh*myTargetTimeYOffset,sw*myNumberWidth,sh*myNumberHeight), ListOfNumberTextures[Minutes2]);
+      GUI.DrawTexture(new Rect(sw*0.55f,sh*myTargetTimeYOffset,sw*myNumberWidth,sh*myNumberHeight), ListOfNumberTextures[TargetMinutes]);
       GUI.DrawTexture(new Rect(sw*0.569f,sh*myTargetTimeYOffset,sw*myNumberWidth,sh*myNumberHeight), ListOfNumberTextures[10]);
-      GUI.DrawTexture(new Rect(sw*0.588f,sh*myTargetTimeYOffset,sw*myNumberWidth,sh*myNumberHeight), ListOfNumberTextures[TensOfSeconds2]);
-      GUI.DrawTexture(new Rect(sw*0.607f,sh*myTargetTimeYOffset,sw*myNumberWidth,sh*myNumberHeight), ListOfNumberTextures[OnesOfSeconds2]);
+      GUI.DrawTexture(new Rect(sw*0.588f,sh*myTargetTimeYOffset,sw*myNumberWidth,sh*myNumberHeight), ListOfNumberTextures[TargetTensOfSeconds]);
+      GUI.DrawTexture(new Rect(sw*0.607f,sh*myTargetTimeYOffset,sw*myNumberWidth,sh*myNumberHeight), ListOfNumberTextures[TargetOnesOfSeconds]);
       GUI.DrawTexture(new Rect(sw*0.626f,sh*myTargetTimeYOffset,sw*myNumberWidth,sh*myNumberHeight), ListOfNumberTextures[10]);
-      GUI.DrawTexture(new Rect(sw*0.645f,sh*myTargetTimeYOffset,sw*myNumberWidth,sh*myNumberHeight), ListOfNumberTextures[OneTenthOfSeconds2]);
+      GUI.DrawTexture(new Rect(sw*0.645f,sh*myTargetTimeYOffset,sw*myNumberWidth,sh*myNumberHeight), ListOfNumberTextures[TargetOneTenthOfSeconds]);
 
       GUI.DrawTexture(new Rect(sw*myXOffset,sh*myTimeTextYOffset,sw*myTextureWidth,sh*myTextureHeight), TextureRaceTime); //DrawTexture needs texture to show
       GUI.DrawTexture(new Rect(sw*0.55f,sh*myTimeYOffset,sw*myNumberWidth,sh*myNumberHeight), ListOfNumberTextures[Minutes % 10]); //one minute digit
@@ -105,10 +105,9 @@ public class ResultsScript : MonoBehaviour
 
       GUI.DrawTexture(new Rect(sw*myXOffset,sh*myEarnedTextYshift,sw*myTextureWidth,sh*myTextureHeight), TextureMoneyEarned); //DrawTexture needs texture to show
 
-      float numberColumnAlignment = 0;
-      for (numberColumnAlignment=0; numberColumnAlignment<NumberOfDigitsInMoneyEarned; numberColumnAlignment++)
+      for (int numberColumnAlignment=0; numberColumnAlignment<NumberOfDigitsInMoneyEarned; numberColumnAlignment++)
       {
-         GUI.DrawTexture(new Rect(sw*(0.551f+numberColumnAlignment*0.019f),sh*(myEarnedTextYshift+0.01f),sw*myNumberWidth,sh*myNumberHeight), ListOfNumberTextures[ArrayOfDigitsInMoneyEarned[(int)numberColumnAlignment]]);
+         GUI.DrawTexture(new Rect(sw*(0.551f+numberColumnAlignment*0.019f),sh*(myEarnedTextYshift+0.01f),sw*myNumberWidth,sh*myNumberHeight), ListOfNumberTextures[ArrayOfDigitsInMoneyEarned[numberColumnAlignment]]);
       }
 
       float buttonWidth = 0.15f;
@@ -138,13 +137,12 @@ public class ResultsScript : MonoBehaviour
 
    void Awake()  
    {
-      bool BoolTrue = true;
       AdMobAndroid.hideBanner(false);
       FileName = Application.persistentDataPath + "/ghostTrack" + LapTimeManagerScript.ChosenTrackNumber + "Car" + LapTimeManagerScript.ChosenCarNumber + ".dat"; //filename header + track number + car number + file extension
 
       if (PlayerPrefs.GetInt("MusicOn",1) != 0 && JukeboxScript.instance != null)
       {
-         if (JukeboxScript.instance.AudioSourceMenuBackgroundMusic.isPlaying == BoolTrue) 
+         if (JukeboxScript.instance.AudioSourceMenuBackgroundMusic.isPlaying) 
          {
             float myMaxBackgroundMusicVolume = JukeboxScript.instance.MaxBackgroundMusicVolume;
             if (JukeboxScript.instance.AudioSourceMenuBackgroundMusic.volume < myMaxBackgroundMusicVolume)
@@ -206,15 +204,15 @@ public class ResultsScript : MonoBehaviour
 
       //convert TargetTimeFloat to minute:seconds:1tenthsecond values
       TargetTimeFloat = LowestTimeAcceptedForLevelFloat;
-      Minutes2 = (int) (TargetTimeFloat / 60);
-      Seconds2 = (int) (TargetTimeFloat % 60);
+      TargetMinutes = (int) (TargetTimeFloat / 60);
+      TargetSeconds = (int) (TargetTimeFloat % 60);
 
-      TensOfSeconds2 = Seconds2/10;
-      OnesOfSeconds2 = Seconds2 % 10;
+      TargetTensOfSeconds = TargetSeconds/10;
+      TargetOnesOfSeconds = TargetSeconds % 10;
       
-      float tenthsOfSeconds2 = TargetTimeFloat*10;
-      OneTenthOfSeconds2 = (int) tenthsOfSeconds2;
-      OneTenthOfSeconds2 %= 10;
+      float targetTenthsOfSeconds = TargetTimeFloat*10;
+      TargetOneTenthOfSeconds = (int) targetTenthsOfSeconds;
+      TargetOneTenthOfSeconds %= 10;
       //end of conversion
 
       //convert RaceTimeFloat to minute:seconds:1tenthsecond values
@@ -231,14 +229,14 @@ public class ResultsScript : MonoBehaviour
       //end of conversion
 
       //changing RaceTimeFloat to an easy to compare float (minutes*60 + seconds + tenths/10) -> to it we will later compare targetFinishTimes
-      RaceTimeFloat = Minutes*60 + Seconds + ((float) OneTenthOfSeconds/10f);
+      RaceTimeFloat = Minutes*60 + Seconds + (OneTenthOfSeconds/10f);
 
       if (LapTimeManagerScript.RaceFinishedForPlayer) 
       {
          RaceTimeFloat = RaceTimeFloat*10;
          LowestTimeAcceptedForLevelFloat = LowestTimeAcceptedForLevelFloat*10;
 
-         float levelIsLowerThanFloat = 0;
+         float highestLevelPassedFloat = 0;
          float myTimeDif = LowestTimeAcceptedForLevelFloat - RaceTimeFloat;
 
          if (LapTimeManagerScript.CarDestroyed) 
@@ -257,8 +255,8 @@ public class ResultsScript : MonoBehaviour
             ResultIndex = 1;
 
             //Now highest level passed is saved
-            levelIsLowerThanFloat = PlayerPrefs.GetInt("HighestLevelPassed", -1);
-            if (LapTimeManagerScript.ChosenTrackNumber > levelIsLowerThanFloat) PlayerPrefs.SetInt("HighestLevelPassed", LapTimeManagerScript.ChosenTrackNumber);
+            highestLevelPassedFloat = PlayerPrefs.GetInt("HighestLevelPassed", -1);
+            if (LapTimeManagerScript.ChosenTrackNumber > highestLevelPassedFloat) PlayerPrefs.SetInt("HighestLevelPassed", LapTimeManagerScript.ChosenTrackNumber);
             //end of highest level passed save
          }
          else if ((myTimeDif > (LowestTimeAcceptedForLevelFloat*0.03f)) && (myTimeDif <= (LowestTimeAcceptedForLevelFloat*0.05f))) 
@@ -267,8 +265,8 @@ public class ResultsScript : MonoBehaviour
             ResultIndex = 1;
 
             //Now highest level passed is saved
-            levelIsLowerThanFloat = PlayerPrefs.GetInt("HighestLevelPassed", -1);
-            if (LapTimeManagerScript.ChosenTrackNumber > levelIsLowerThanFloat) PlayerPrefs.SetInt("HighestLevelPassed", LapTimeManagerScript.ChosenTrackNumber);
+            highestLevelPassedFloat = PlayerPrefs.GetInt("HighestLevelPassed", -1);
+            if (LapTimeManagerScript.ChosenTrackNumber > highestLevelPassedFloat) PlayerPrefs.SetInt("HighestLevelPassed", LapTimeManagerScript.ChosenTrackNumber);
             //end of highest level passed save
          }
          else if (myTimeDif > (LowestTimeAcceptedForLevelFloat*0.05f)) 
@@ -277,8 +275,8 @@ public class ResultsScript : MonoBehaviour
             ResultIndex = 1;
 
             //Now highest level passed is saved
-            levelIsLowerThanFloat = PlayerPrefs.GetInt("HighestLevelPassed", -1);
-            if (LapTimeManagerScript.ChosenTrackNumber > levelIsLowerThanFloat) PlayerPrefs.SetInt("HighestLevelPassed", LapTimeManagerScript.ChosenTrackNumber);
+            highestLevelPassedFloat = PlayerPrefs.GetInt("HighestLevelPassed", -1);
+            if (LapTimeManagerScript.ChosenTrackNumber > highestLevelPassedFloat) PlayerPrefs.SetInt("HighestLevelPassed", LapTimeManagerScript.ChosenTrackNumber);
             //end of highest level passed save
          }
 

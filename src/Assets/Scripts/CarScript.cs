@@ -890,9 +890,9 @@ public class CarScript : MonoBehaviour
 	        
 	        float _localVelocity = GetComponent<Rigidbody>().velocity.magnitude * 0.6f * Mathf.Sign(GetComponent<Rigidbody>().velocity.z);
 	        
-	        Vector3 _tempEmitterVelocityNitroTrust = NitroThrustSmoke.particleEmitter.localVelocity;
-	        _tempEmitterVelocityNitroTrust.z = _localVelocity;
-	        NitroThrustSmoke.particleEmitter.localVelocity = _tempEmitterVelocityNitroTrust;
+	        Vector3 _tempEmitterVelocityNitroThrust = NitroThrustSmoke.particleEmitter.localVelocity;
+	        _tempEmitterVelocityNitroThrust.z = _localVelocity;
+	        NitroThrustSmoke.particleEmitter.localVelocity = _tempEmitterVelocityNitroThrust;
         }
         
         else if(Nitro == false)

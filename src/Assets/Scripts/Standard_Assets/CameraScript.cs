@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class CameraScript : MonoBehaviour
@@ -20,10 +19,10 @@ public class CameraScript : MonoBehaviour
         
         MinXDistance = 15f ;
         MaxXDistance = 20f ;
-        XDistanceDamping = (float) 1.5 ;
-        WantedYDistance = (float) 5 ;
-        WantedZDistance = (float) 2.5 ;
-        InitialXDistance = (float) 10 ;
+        XDistanceDamping = 1.5f ;
+        WantedYDistance = 5f ;
+        WantedZDistance = 2.5f ;
+        InitialXDistance = 10f ;
         CurrentXDistance = InitialXDistance ;
         
     }
@@ -31,7 +30,7 @@ public class CameraScript : MonoBehaviour
     public virtual   void LateUpdate (  )   {
         
         if (  ! Target  )  return ;
-        WantedRotation = Quaternion . Euler ( (float) 10 ,  (float) 280 ,  (float) 0 ) ;
+        WantedRotation = Quaternion . Euler ( 10f ,  280f ,  0f ) ;
         transform . rotation = WantedRotation ;
         WantedXDistance = Mathf . Clamp (  Target . rigidbody . velocity . z  *  1.75f ,  MinXDistance ,  MaxXDistance ) ;
         CurrentXDistance = Mathf . Lerp ( CurrentXDistance ,  WantedXDistance ,  XDistanceDamping  *  Time . deltaTime ) ;
@@ -39,11 +38,6 @@ public class CameraScript : MonoBehaviour
         transform . position -= WantedRotation  *  Vector3 . forward  *  CurrentXDistance ;
         transform . position = new Vector3 ( transform . position . x ,  Target . position . y  +  WantedYDistance ,  transform . position . z ) ;
         transform . position = new Vector3 ( transform . position . x ,  transform . position . y ,  Target . position . z  +  WantedZDistance ) ;
-        
-    }
-    
-    public virtual void Main (  )
-    {
         
     }
 }

@@ -1,14 +1,14 @@
 using UnityEngine;
 
 [System.Serializable]
-public class @StartLineScript : MonoBehaviour 
+public class StartLineScript : MonoBehaviour 
 {
 	public 
 	LapTimeManagerScript LapTimeManager;
 	
 	public virtual void Awake()
 	{
-		LapTimeManager = (LapTimeManagerScript)((GameObject)UnityEngine.GameObject.Find("LapTimeManager")).GetComponent(typeof(LapTimeManagerScript));
+		LapTimeManager = (LapTimeManagerScript)GameObject.Find("LapTimeManager").GetComponent(typeof(LapTimeManagerScript));
 	}
 	
 	public virtual void OnTriggerEnter(Collider other)
@@ -19,10 +19,5 @@ public class @StartLineScript : MonoBehaviour
 			LapTimeManagerScript.PlayBackgroundMusic = true;
 			LapTimeManager.StartTimeForTimer = Time.timeSinceLevelLoad;
 		}
-	}
-
-	public 
-	virtual void Main()
-	{
 	}
 }
