@@ -11,9 +11,5 @@ public class NitroScript : MonoBehaviour
 	public NitroScript() => RotationSpeed = 150;
 	
 	public void FixedUpdate() => NitroHolder.transform.Rotate(Vector3.up * RotationSpeed * Time.deltaTime);
-	
-	public void Main()
-	{
-	}
 
 } // END my class

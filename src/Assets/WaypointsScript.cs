@@ -17,7 +17,7 @@ public class WaypointsScript : MonoBehaviour
 
 		foreach (Transform Waypoint in WaypointsGameObject.transform)
 		{
-			UnsortedListOfWaypoints.Add(Waypoint.gameObject.transform);
+			UnsortedListOfWaypoints.Add(Waypoint);
 		}
 
 		ListOfWaypoints = UnsortedListOfWaypoints.OrderBy(go => int.Parse(go.name)).ToList();

@@ -29,7 +29,6 @@ public class CarGhostScript : MonoBehaviour
     public virtual   void Start (  )   {
         
         LoadMarkEntries (  ) ;
-        Single fastestTime = PlayerPrefs . GetFloat ( "FastestTime" + LapTimeManagerScript . ChosenTrackNumber + LapTimeManagerScript . ChosenCarNumber ,  -1) ;
         GhostUnVisibleAtStart = true ;
         ChosenCarGameObject = LapTimeManager . ChosenCarObject ;
         DistanceMax = 5 ;
@@ -38,9 +37,7 @@ public class CarGhostScript : MonoBehaviour
     
     public virtual   void Update (  )   {
         
-        Boolean dynamicTrue = true ;
-        
-        if ( FileExists  &&  LapTimeManagerScript . RaceStartedForPlayer  ==  dynamicTrue  &&  Time . timeScale  !=  0 ) // still while paused
+        if ( FileExists  &&  LapTimeManagerScript . RaceStartedForPlayer  &&  Time . timeScale  !=  0 ) // still while paused
         {
             if ( GhostUnVisibleAtStart )
             {
@@ -80,23 +77,18 @@ public class CarGhostScript : MonoBehaviour
     public virtual   void ReadMark (  )   {
         
         DistanceToTheCar = Mathf . Abs ( transform . position . z  -  ChosenCarGameObject . transform . position . z ) ;
-        Single c = DistanceToTheCar  /  DistanceMax ;
+        Single alpha = DistanceToTheCar  /  DistanceMax ;
         Color tempColor = transform . renderer . material . color ;
-        tempColor . a = c ;
+        tempColor . a = alpha ;
         transform . renderer . material . color = tempColor ;
         if ( Index  <=  OldMarkEntries . Count  -  1 )
         {
             transform . position = new Vector3 ( -1.2f ,  OldMarkEntries [Index]. posY ,  OldMarkEntries [Index]. posZ ) ;
-            transform . rotation = Quaternion . Euler ( (float) 0 ,  (float) 270 ,  - OldMarkEntries [Index] . rotX ) ;
+            transform . rotation = Quaternion . Euler ( 0f ,  270f ,  - OldMarkEntries [Index] . rotX ) ;
             Index++ ;
         }
         
         if ( Index  >  OldMarkEntries . Count  -  1 )  transform . renderer . enabled = false ;
-        
-    }
-    
-    public virtual void Main (  )
-    {
         
     }
     

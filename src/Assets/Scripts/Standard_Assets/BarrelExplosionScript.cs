@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class BarrelExplosionScript : MonoBehaviour
@@ -19,11 +18,6 @@ public class BarrelExplosionScript : MonoBehaviour
             transform . collider . enabled = false ;
             BarrelIsDestroyed = true ;
         }
-        
-    }
-    
-    public virtual void Main (  )
-    {
         
     }
 }
