@@ -61,7 +61,7 @@ namespace UnityEngine
         {
             width = 800;
             height = 480;
-            sleepTimeout = -2;
+            sleepTimeout = SleepTimeout.SystemSetting;
         }
     }
 
