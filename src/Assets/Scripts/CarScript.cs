@@ -802,6 +802,7 @@ public class CarScript : MonoBehaviour
 			DamageBody += DamageBodyIncrementLow;
 		else if(_incrementToDamage > 500)
 			DamageBody += DamageBodyIncrementMedium;
+		DamageBody = Mathf.Clamp(DamageBody, 0, DamageBodyMax);
        
         if(other.transform.tag == "Lava" && LapTimeManagerScript.CarDestroyed == false)
         {
